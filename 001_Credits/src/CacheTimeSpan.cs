@@ -1,0 +1,8 @@
+using System;
+namespace Credits
+{
+	public static class CacheTimeSpan
+    {
+		public static readonly TimeSpan Events = TimeSpan.FromDays(7);
+    }
+}

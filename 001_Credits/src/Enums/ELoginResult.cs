@@ -1,0 +1,9 @@
+namespace Credits.Enums
+{
+	public enum ELoginResult
+	{
+		Success,
+		InvalidCredentials,
+		Error
+	}
+}

@@ -1,0 +1,9 @@
+namespace Credits.Enums
+{
+    public enum EPhotoShareState
+    {
+        ReadySharing,
+        DoneSharing
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace Credits.Enums
+{
+	public enum ESocialNetworkType
+	{
+		Facebook,
+		Twitter,
+		Instagram
+	}
+}

@@ -1,0 +1,8 @@
+namespace Credits.Enums
+{
+	public enum EStorageType
+	{
+		Memory,
+		Disk
+	}
+}

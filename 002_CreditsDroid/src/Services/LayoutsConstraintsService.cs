@@ -1,0 +1,33 @@
+using Android.Graphics;
+using Android.Support.V4.Widget;
+using Android.Views;
+using Credits.Services;
+
+namespace Credits.Droid.Services
+{
+	public class LayoutsConstraintsService : ILayoutsConstraints
+	{
+		/// <summary>
+		/// On Android no extra insets are applied; all four paddings are zero.
+		/// </summary>
+		public double TopPadding
+		{
+			get { return 0; }
+		}
+
+		public double BottomPadding
+		{
+			get { return 0; }
+		}
+
+		public double LeftPadding
+		{
+			get { return 0; }
+		}
+
+		public double RightPadding
+		{
+			get { return 0; }
+		}
+	}
+}

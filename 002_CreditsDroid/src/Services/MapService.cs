@@ -1,0 +1,40 @@
+using System;
+using System.Threading.Tasks;
+using Android.Content;
+using Android.Net;
+using Android.Provider;
+using Credits.Droid;
+using Credits.Services;
+using Credits.Services.Sharing;
+using Plugin.CurrentActivity;
+using Xamarin.Forms;
+
+namespace Credits.Droid.Services
+{
+	public class MapService : IMapCoordinateService
+	{
+		/// <summary>
+		/// Both strings go into the geo: URI as given, so they need '.' decimals whatever the
+		/// current culture.
+		/// </summary>
+		public async Task<AOResult> GoToMapByCoordinatsAsync(string lattitude, string longtittude)
+		{
+			var aoResult = new AOResult();
+			try
+			{
+				// If the context isn't a MainActivity, StartActivity throws and the error is
+				// returned in the result.
+				var activity = Forms.Context as MainActivity;
+				Intent callIntent = new Intent();
+				callIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("geo:" + lattitude + "," + longtittude));
+				activity.StartActivity(callIntent);
+			}
+			catch (Exception ex)
+			{
+				aoResult.SetError(nameof(GoToMapByCoordinatsAsync), ex.Message, ex);
+			}
+
+			return aoResult;
+		}
+	}
+}
