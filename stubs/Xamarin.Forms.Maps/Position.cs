@@ -1,0 +1,47 @@
+// Stands in for Xamarin.Forms.Maps' geometry: Position, Distance and MapSpan.
+namespace Xamarin.Forms.Maps
+{
+    public struct Position
+    {
+        public Position(double latitude, double longitude)
+        {
+            Latitude = latitude;
+            Longitude = longitude;
+        }
+
+        public double Latitude { get; }
+
+        public double Longitude { get; }
+    }
+
+    public struct Distance
+    {
+        private const double MetersPerMile = 1609.344;
+
+        public Distance(double meters)
+        {
+            Meters = meters;
+        }
+
+        public double Meters { get; }
+
+        public double Miles => Meters / MetersPerMile;
+
+        public static Distance FromMiles(double miles) => new Distance(miles * MetersPerMile);
+    }
+
+    public class MapSpan
+    {
+        public MapSpan(Position center, Distance radius)
+        {
+            Center = center;
+            Radius = radius;
+        }
+
+        public Position Center { get; }
+
+        public Distance Radius { get; }
+
+        public static MapSpan FromCenterAndRadius(Position center, Distance radius) => new MapSpan(center, radius);
+    }
+}
