@@ -12,6 +12,7 @@ namespace Credits
 
         public static string EVVIMEX_BASE_URL = "http://api.example/v1/";
         public static string EVVIMEX_HOST_URL = "http://api.example/";
+        public static string GOOGLE_MAPS_URL = "https://maps.googleapis.com/";
 
         public static string CONSUMER_TWITTER_KEY = "<TWITTER_CONSUMER_KEY>";
         public static string TWITTER_SECRET = "<TWITTER_CONSUMER_SECRET>";

@@ -18,7 +18,7 @@ namespace Credits
         #region Properties
         private IUserDialogs _userDilog;
 
-        static readonly string GoogleRouteUrl = "https://maps.googleapis.com/maps/api/directions/json?origin={0}&destination={1}&{2}key={3}";
+        static readonly string GoogleRouteUrl = "maps/api/directions/json?origin={0}&destination={1}&{2}key={3}";
 
         static readonly string GoogleApiKey = "<GOOGLE_API_KEY>";
 
@@ -47,7 +47,7 @@ namespace Credits
 
                 string origin = string.Format("{0}, {1}", startPosition.Latitude.ToString(numberFormatInfo), startPosition.Longitude.ToString(numberFormatInfo));
                 string destination = string.Format("{0}, {1}", endPosition.Latitude.ToString(numberFormatInfo), endPosition.Longitude.ToString(numberFormatInfo));
-                string requestUrl = string.Format(GoogleRouteUrl, origin, destination, CreateCorrectStringMode(mode), GoogleApiKey);
+                string requestUrl = string.Format(Constants.GOOGLE_MAPS_URL + GoogleRouteUrl, origin, destination, CreateCorrectStringMode(mode), GoogleApiKey);
 
                 var client = new HttpClient(new HttpClientHandler());
                 HttpResponseMessage response = await client.GetAsync(requestUrl);
