@@ -56,7 +56,10 @@ namespace Akavache.Sqlite3
 
         public Task Invalidate(string key)
         {
-            lock (_lock) File.Delete(PathOf(key));
+            lock (_lock)
+            {
+                if (File.Exists(PathOf(key))) File.Delete(PathOf(key));
+            }
             return Task.CompletedTask;
         }
 
