@@ -132,6 +132,7 @@ namespace Credits
 			// Platform implementations come from DependencyService, which returns null when a
 			// platform registers none.
 			Container.RegisterInstance<ICultureService>(DependencyService.Get<ICultureService>());
+			Container.RegisterInstance<ILayoutsConstraints>(DependencyService.Get<ILayoutsConstraints>());
 			Container.RegisterInstance<ITopProductService>(Container.Resolve<TopProductsService_mock>());
 			Container.RegisterInstance<IGeolocator>(CrossGeolocator.Current);
 			Container.RegisterInstance<ILocationService>(Container.Resolve<LocationService>());
@@ -152,7 +153,7 @@ namespace Credits
 
 
 			Container.RegisterInstance<IMapService>(Container.Resolve<MapService>());
-			Container.RegisterInstance<IMapCoordinateService>(Container.Resolve<IMapCoordinateService>());
+			Container.RegisterInstance<IMapCoordinateService>(DependencyService.Get<IMapCoordinateService>());
 			Container.RegisterInstance<IStickerService>(Container.Resolve<StickerService>());
 
 			// This is the same picker instance that InitSettings configures.

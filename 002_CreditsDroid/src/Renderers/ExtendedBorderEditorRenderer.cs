@@ -4,6 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Credits.Helpers;
 
+[assembly: ExportRenderer(typeof(Credits.Controls.ExtendedBorderEditor), typeof(Credits.Droid.Renderers.ExtendedBorderEditorRenderer))]
+
 namespace Credits.Droid.Renderers
 {
     /// <summary>

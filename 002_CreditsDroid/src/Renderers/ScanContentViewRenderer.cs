@@ -91,30 +91,22 @@ namespace Credits.Droid.Renderers
 		{
 			var view = (ScanContentView)Element;
 
-			if (view.ScanStatus == EScanStatus.Stopped && _picker != null)
+			if (view.ScanStatus == EScanStatus.Stop && _picker != null)
 			{
 				// A plain placeholder view replaces the picker before it is disposed, and nulling
-				// it lets a later Started status rebuild it.
+				// it lets a later Scan status rebuild it.
 				SetNativeControl(new Android.Views.View(global::Android.App.Application.Context.ApplicationContext));
 				_picker.StopScanning();
 				_isPaused = false;
 				_picker.Dispose();
 				_picker = null;
 			}
-			else if (view.ScanStatus == EScanStatus.Disabled && _picker != null)
-			{
-				SetNativeControl(new Android.Views.View(global::Android.App.Application.Context.ApplicationContext));
-				_picker.StopScanning();
-				_isPaused = false;
-				_picker.Dispose();
-				_picker = null;
-			}
-			else if (view.ScanStatus == EScanStatus.Paused)
+			else if (view.ScanStatus == EScanStatus.Pause)
 			{
 				_picker.PauseScanning();
 				_isPaused = true;
 			}
-			else if (view.ScanStatus == EScanStatus.Started)
+			else if (view.ScanStatus == EScanStatus.Scan)
 			{
 				// Resume applies only after a pause; otherwise the picker is rebuilt if needed and
 				// started once camera permission is granted.

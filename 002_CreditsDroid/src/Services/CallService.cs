@@ -6,6 +6,8 @@ using Credits.Droid;
 using Credits.Services;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Credits.Droid.Services.CallService))]
+
 namespace Credits.Droid.Services
 {
 	public class CallService : ICallService

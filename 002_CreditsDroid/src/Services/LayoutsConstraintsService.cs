@@ -3,6 +3,8 @@ using Android.Support.V4.Widget;
 using Android.Views;
 using Credits.Services;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Credits.Droid.Services.LayoutsConstraintsService))]
+
 namespace Credits.Droid.Services
 {
 	public class LayoutsConstraintsService : ILayoutsConstraints

@@ -9,6 +9,8 @@ using Credits.Services.Sharing;
 using Plugin.CurrentActivity;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Credits.Droid.Services.MapService))]
+
 namespace Credits.Droid.Services
 {
 	public class MapService : IMapCoordinateService

@@ -3,6 +3,8 @@ using System.Globalization;
 using Credits.Services;
 using Java.Util;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Credits.Droid.Services.Culture.CultureService))]
+
 namespace Credits.Droid.Services.Culture
 {
 	public class CultureService : ICultureService

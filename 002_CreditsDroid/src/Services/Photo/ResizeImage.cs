@@ -11,6 +11,8 @@ using Java.Lang;
 using Path = System.IO.Path;
 using FFImageLoading.Extensions;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Credits.Droid.Services.Photo.ResizeImage))]
+
 namespace Credits.Droid.Services.Photo
 {
 	public class ResizeImage : IResizeImage

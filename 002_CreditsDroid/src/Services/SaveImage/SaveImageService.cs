@@ -1,6 +1,8 @@
 using System.Threading.Tasks;
 using Credits.Services.SaveImage;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Credits.Droid.Services.SaveImage.SaveImageService))]
+
 namespace Credits.Droid.Services.SaveImage
 {
 	public class SaveImageService : ISaveImageService

@@ -8,6 +8,8 @@ using Credits.Services.Sharing;
 using Plugin.CurrentActivity;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Credits.Droid.Services.Sharing.InstagramSharingService))]
+
 namespace Credits.Droid.Services.Sharing
 {
 	public class InstagramSharingService : IInstagramSharingService

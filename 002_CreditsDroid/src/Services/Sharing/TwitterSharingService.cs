@@ -10,6 +10,8 @@ using Xamarin.Forms;
 using Xamarin.Social;
 using Xamarin.Social.Services;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Credits.Droid.Services.Sharing.TwitterSharingService))]
+
 namespace Credits.Droid.Services.Sharing
 {
 	public class TwitterSharingService : ITwitterSharingService
