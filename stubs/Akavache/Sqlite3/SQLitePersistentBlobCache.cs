@@ -1,5 +1,6 @@
 // Stands in for Akavache.Sqlite3's SQLitePersistentBlobCache: here a folder with one file per key
-// (8 bytes of expiration ticks, 0 for none, then the value's bytes).
+// (8 bytes of expiration ticks, 0 for none, then the value's bytes). Like the real cache, every
+// call completes on a background thread, never synchronously.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +19,7 @@ namespace Akavache.Sqlite3
             _name = name;
         }
 
-        public Task<byte[]> Get(string key)
+        public Task<byte[]> Get(string key) => Task.Run(() =>
         {
             lock (_lock)
             {
@@ -31,15 +32,15 @@ namespace Akavache.Sqlite3
                     {
                         var data = new byte[bytes.Length - 8];
                         Array.Copy(bytes, 8, data, 0, data.Length);
-                        return Task.FromResult(data);
+                        return data;
                     }
                     File.Delete(path);
                 }
             }
-            return Task.FromException<byte[]>(new KeyNotFoundException("The given key '" + key + "' was not present in the cache."));
-        }
+            throw new KeyNotFoundException("The given key '" + key + "' was not present in the cache.");
+        });
 
-        public Task Insert(string key, byte[] data, DateTimeOffset? absoluteExpiration = null)
+        public Task Insert(string key, byte[] data, DateTimeOffset? absoluteExpiration = null) => Task.Run(() =>
         {
             lock (_lock)
             {
@@ -51,27 +52,24 @@ namespace Akavache.Sqlite3
                     file.Write(data, 0, data.Length);
                 }
             }
-            return Task.CompletedTask;
-        }
+        });
 
-        public Task Invalidate(string key)
+        public Task Invalidate(string key) => Task.Run(() =>
         {
             lock (_lock)
             {
                 if (File.Exists(PathOf(key))) File.Delete(PathOf(key));
             }
-            return Task.CompletedTask;
-        }
+        });
 
-        public Task InvalidateAll()
+        public Task InvalidateAll() => Task.Run(() =>
         {
             lock (_lock)
             {
                 var dir = Path.Combine(BlobCache.RootFolder, _name);
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
             }
-            return Task.CompletedTask;
-        }
+        });
 
         private string PathOf(string key)
         {
