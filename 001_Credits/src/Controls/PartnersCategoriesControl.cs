@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Credits.Converters;
+using Credits.Enums;
 using Credits.Helpers;
 using Credits.Models;
 using Credits.Resources.Strings;
@@ -126,7 +127,7 @@ namespace Credits.Controls
             foreach (PartnerCategoryModel item in ItemsSourceForCategories)
             {
                 // The "All" category never gets a pill.
-                if (item.ECategory == ECategories.All)
+                if (item.ECategory == EPartnerCategory.None)
                 {
                     continue;
                 }
@@ -222,7 +223,7 @@ namespace Credits.Controls
 
                 foreach (PartnerCategoryModel item in ItemsSourceForCategories)
                 {
-                    if (item.ECategory == ECategories.All)
+                    if (item.ECategory == EPartnerCategory.None)
                     {
                         continue;
                     }
