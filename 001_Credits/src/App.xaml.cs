@@ -11,10 +11,9 @@ using Credits.Services.ContactSupport;
 using Credits.Services.Sharing;
 using Credits.Services.SaveImage;
 using Credits.Services.ShoppingCart;
-using Credits.ViewModels.UserCard;
 using Credits.Views;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;

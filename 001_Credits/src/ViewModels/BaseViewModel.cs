@@ -1,4 +1,3 @@
-using Prism.Auth;
 using Prism.Mvvm;
 
 namespace Credits.ViewModels

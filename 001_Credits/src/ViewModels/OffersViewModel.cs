@@ -161,9 +161,9 @@ namespace Credits.ViewModels
                 _fullPartnerOffers = result.Result?.Where(of => !string.IsNullOrEmpty(of.Description)).ToList();
                 Offers = _fullPartnerOffers;
             }
-            // A null list, an empty list and a failed call all end in IsNoData, since Offers stays
+            // A null list, an empty list and a failed call all end in IsEmpty, since Offers stays
             // null on failure.
-            PageState = Offers != null && Offers.Count > 0 ? EPageStatus.IsLoaded : EPageStatus.IsNoData;
+            PageState = Offers != null && Offers.Count > 0 ? EPageStatus.IsLoaded : EPageStatus.IsEmpty;
         }
 
         private async Task RefreshCardGamesState()

@@ -293,7 +293,7 @@ namespace Credits.ViewModels
         {
             try
             {
-                var partnerResult = new Common.Models.AOResult<IList<PartnerModel>>();
+                var partnerResult = new AOResult<IList<PartnerModel>>();
                 // None means no filter. Any other category is sent to the service as its integer
                 // value.
                 if (SelectedCategory == EPartnerCategory.None)
@@ -339,9 +339,9 @@ namespace Credits.ViewModels
 
         private void SetPageStatus()
         {
-            // Null and empty lists both count as errors, so zero partners shows the error state
-            // rather than an empty list.
-            PageState = Partners != null && Partners.Count > 0 ? EPageStatus.IsSuccessfull : EPageStatus.IsError;
+            // Null (a failed load) and empty lists both show the empty state, whose "tap to
+            // refresh" reloads.
+            PageState = Partners != null && Partners.Count > 0 ? EPageStatus.IsLoaded : EPageStatus.IsEmpty;
         }
         #endregion
     }

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Input;
 using Credits.Helpers;
 using Prism.AppModel;
-using Prism.Auth;
 using Prism.Navigation;
 using Xamarin.Forms;
-using AppContract;
 using Xamarin.Forms.Internals;
 using Credits.Models;
 using System.Collections.Generic;
@@ -82,7 +80,7 @@ namespace Credits.ViewModels
             _topProductService = topProductService;
             _navigationService = navigationService;
             _cardManager = cardManager;
-            // Start in IsLoading. InitDataAsync then moves the page to Visible or Error.
+            // Start in IsLoading. InitDataAsync then moves the page to IsLoaded or IsEmpty.
             PageState = EPageStatus.IsLoading;
 
             // Not awaited, so the constructor returns while the products are still loading.
@@ -139,13 +137,13 @@ namespace Credits.ViewModels
             AOResult<IList<TopProductModel>> result = await _topProductService.GetTopProductsAsync();
             if (result.IsSuccess)
             {
-                // A successful but null result becomes an empty list, which turns into Error
+                // A successful but null result becomes an empty list, which turns into IsEmpty
                 // below.
                 TopList = result.Result?.ToList() ?? new List<TopProductModel>();
             }
             // A failed call leaves TopList as it was. A failed refresh after a good load still
-            // shows Visible, while a first failure shows Error.
-            PageState = (TopList != null && TopList.Count > 0) ? EPageStatus.Visible : EPageStatus.Error;
+            // shows IsLoaded, while a first failure shows IsEmpty.
+            PageState = (TopList != null && TopList.Count > 0) ? EPageStatus.IsLoaded : EPageStatus.IsEmpty;
         }
 
         async Task RefreshCardGamesState()

@@ -1,9 +1,7 @@
 using Credits.Helpers;
 using Prism.AppModel;
-using Prism.Auth;
 using Prism.Navigation;
 using Xamarin.Forms;
-using AppContract;
 using Credits.Services;
 using Credits.Models;
 

@@ -23,7 +23,7 @@ namespace Credits.Views
                 Device.OnPlatform<double>(_layoutsConstraints.BottomPadding, 0, 0));
 
             ViewModelLocator.SetAutowireViewModel(this, true);
-            NavigationPage.SetHasNavigationBar(this, false);
+            Xamarin.Forms.NavigationPage.SetHasNavigationBar(this, false);
 
             BackgroundImage = "bg";
         }

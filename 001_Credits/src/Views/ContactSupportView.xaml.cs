@@ -1,5 +1,4 @@
 using Credits.ViewModels;
-using Credits.Views.Base;
 using Xamarin.Forms;
 using Xui = Xamarin.Forms.Xaml.Internals;
 

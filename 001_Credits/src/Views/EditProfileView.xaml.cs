@@ -5,7 +5,6 @@ using Acr.UserDialogs;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 
-using Plugin.Permissions.Abstractions;
 using Plugin.Settings;
 using Credits.Resources.Strings;
 

@@ -4,7 +4,6 @@ using Credits.Resources.Strings;
 
 namespace Credits.Views
 {
-    [XamlFilePath("Views/OfferDetailsView.xaml")]
     public partial class OfferDetailsView : BaseContentPage
     {
         public OfferDetailsView ()

@@ -1,5 +1,4 @@
 using Credits.Cells;
-using Credits.Constants;
 using Credits.Controls;
 using Credits.Controls.Toolbars;
 using Credits.Resources.Strings;

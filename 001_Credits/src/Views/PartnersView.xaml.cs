@@ -1,5 +1,3 @@
-using Credits.Entity.Partner;
-
 using Xamarin.Forms;
 using Credits.Resources.Strings;
 

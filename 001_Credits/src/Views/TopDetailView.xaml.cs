@@ -1,6 +1,5 @@
 using NControl.Controls;
 using Credits.Services;
-using Credits.Services.EventTrackers;
 using Credits.ViewModels;
 using Prism.Navigation;
 using Prism.Services;

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Credits.ViewModals;
 using Credits.Resources.Strings;
 
 namespace Credits.Views
