@@ -234,6 +234,14 @@ namespace Credits.ViewModels
             }
         }
 
+        public ICommand SettingsCommand
+        {
+            get
+            {
+                return SingleExecutionCommand.FromFunc(OnSettingsCommandAsync);
+            }
+        }
+
         public void OnNavigatedFrom(NavigationParameters parameters)
         {
 
