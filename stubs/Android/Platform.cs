@@ -66,17 +66,17 @@ namespace Xamarin.Forms.Platform.Android
         public static IVisualElementRenderer GetRenderer(VisualElement element) => Renderers.TryGetValue(element, out var renderer) ? renderer : null;
 
         /// <summary>
-        /// The elements shown inside an element, with each list's rows (their cells are made as the list shows them).
-        /// Pages inside it are not included, nor anything hidden.
+        /// The elements inside an element, with each list's rows (their cells are made as the list shows them).
+        /// Pages inside it are not included, nor (unless asked for) anything hidden.
         /// </summary>
-        public static IEnumerable<Element> Descendants(Element element)
+        public static IEnumerable<Element> Descendants(Element element, bool withHidden = false)
         {
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
             {
-                if (child is Page || (child is VisualElement visual && !visual.IsVisible))
+                if (child is Page || (!withHidden && child is VisualElement visual && !visual.IsVisible))
                     continue;
                 yield return child;
-                foreach (var inner in Descendants(child))
+                foreach (var inner in Descendants(child, withHidden))
                     yield return inner;
             }
             if (element is ITemplatedItemsView<Cell> list)
@@ -85,7 +85,7 @@ namespace Xamarin.Forms.Platform.Android
                 for (var i = 0; i < cells.Count; i++)
                 {
                     yield return cells[i];
-                    foreach (var inner in Descendants(cells[i]))
+                    foreach (var inner in Descendants(cells[i], withHidden))
                         yield return inner;
                 }
             }
@@ -140,7 +140,7 @@ namespace Xamarin.Forms.Platform.Android
 
         private void CreateRenderers(Element root)
         {
-            foreach (var element in new[] { root }.Concat(Descendants(root)))
+            foreach (var element in new[] { root }.Concat(Descendants(root, true)))
             {
                 if (element is ITemplatedItemsView<Cell> list && _watched.Add(element))
                     list.TemplatedItems.CollectionChanged += (s, e) => Device.BeginInvokeOnMainThread(() => CreateRenderers(element));
@@ -178,7 +178,7 @@ namespace Xamarin.Forms.Platform.Android
                 text.AppendLine("tabs: " + string.Join(" | ", tabs.Children.Select(t => (t == tabs.CurrentPage ? "*" : "") + (t.Title ?? t.GetType().Name))));
             foreach (var element in Descendants(page))
             {
-                var line = element is Label label ? label.Text ?? label.FormattedText?.ToString()
+                var line = element is Label label ? (GetRenderer(label) as LabelRenderer)?.Control?.Text ?? label.Text ?? label.FormattedText?.ToString()
                     : element is Entry entry ? "[" + entry.Placeholder + ": " + (entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text) + "]"
                     : element is Editor editor ? "[" + editor.Placeholder + ": " + editor.Text + "]"
                     : element is Button button ? "(" + button.Text + ")"
