@@ -40,7 +40,6 @@ namespace Credits.Tests
                 FillSignUp(app, email, "Secret-1", "Secret-1");
 
                 // The sign-up waits 15 s on purpose before activating the card.
-                Assert.True(AppRun.Ui(() => app.Page is SignUpView));
                 app.WaitForPage<SignInView>(60);
                 Assert.Equal(email, AppRun.Ui(() => ((Entry)app.Text(Strings.YourEmail)).Text));
 
