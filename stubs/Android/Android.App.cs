@@ -39,14 +39,6 @@ namespace Android.App
         {
         }
 
-        public void RunOnUiThread(Action action)
-        {
-            if (Looper.MainLooper.IsCurrentThread)
-                action();
-            else
-                new Handler(Looper.MainLooper).Post(action);
-        }
-
         internal void PerformCreate(Bundle bundle) => OnCreate(bundle);
         internal void PerformStart() => OnStart();
         internal void PerformResume() => OnResume();

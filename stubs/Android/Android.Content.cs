@@ -128,8 +128,6 @@ namespace Android.Util
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density => 2f;
-        public int WidthPixels => 720;
-        public int HeightPixels => 1280;
     }
 }
 
