@@ -112,6 +112,8 @@ namespace DraveLix.Android.Recognition
         public const int SymbologyQr = 0x100;
         public const int SymbologyDataMatrix = 0x200;
 
+        public Barcode(string data) => Data = data;
+
         public string Data { get; }
     }
 }

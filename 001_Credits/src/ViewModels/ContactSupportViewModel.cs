@@ -93,7 +93,7 @@ namespace Credits.ViewModels
             {              
                 using (_userDialog.Loading())
                 {
-                    await _contactSupportService.SendMessageAsync(TitleMassege, UserEmail, DescriptionMessage);
+                    await _contactSupportService.SendMessageAsync(UserEmail, TitleMassege, DescriptionMessage);
                 }
 
 				await _userDialog.AlertAsync(Strings.EmailSend, null, Strings.OK);
