@@ -59,7 +59,7 @@ namespace Credits.Views
             var handler = BindingContext as Credits.IViewActionsHandler;
             if (handler != null)
             {
-                handler.OnAppearing();
+                handler.OnDisappearing();
             }
         }
     }
