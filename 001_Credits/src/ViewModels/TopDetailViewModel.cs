@@ -129,8 +129,7 @@ namespace Credits.ViewModels
         async Task OnOrderCommandAsync()
         {
             NavigationParameters parameters = new NavigationParameters();
-            // Uses the model's raw Title rather than the HTML-stripped Title property, lowercased
-            // before cleaning.
+            // The model's Title, stripped of HTML in InitProduct, lowercased before cleaning.
             string clearUrl = CleanUrl(ProductModel.Title.ToLower());
             // The cleaned title becomes the fragment after "webshop#", so it may contain only the
             // characters CleanUrl lets through.
@@ -141,7 +140,7 @@ namespace Credits.ViewModels
 
         void InitProduct(TopProductModel model)
         {
-            Title = model.Title?.StripHTML();
+            Title = model.Title = model.Title?.StripHTML();
             model.Description = model.Description?.Replace("Â\u00A0", " ")?.StripHTML();
             model.LongDescription = model.LongDescription?.Replace("Â\u00A0", " ")?.StripHTML();
             ProductModel = model;
