@@ -23,6 +23,11 @@ namespace Android.Gms.Maps
         }
 
         /// <summary>
+        /// The map this view shows: what the screen would draw.
+        /// </summary>
+        public GoogleMap Map => _map;
+
+        /// <summary>
         /// The map is handed over later, on the UI thread, once it is ready.
         /// </summary>
         public void GetMapAsync(IOnMapReadyCallback callback)
