@@ -171,10 +171,11 @@ namespace Credits.Tests
         {
             using (var app = SignedIn(out _, out _))
             {
+                var row = Row(app, "Fietsverhuur De Spaak");
                 var restore = Set("CREDITS_GPS", null);
                 try
                 {
-                    app.Tap(Row(app, "Fietsverhuur De Spaak"));
+                    app.Tap(row);
                     app.WaitForPage<OfferDetailsView>();
                     app.Tap("Make a route");
                     app.WaitUntil(() => app.All<Label>(l => l.Text == Strings.CurrentLocationError).Count == 1, "the route's error");
