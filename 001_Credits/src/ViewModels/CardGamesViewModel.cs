@@ -216,7 +216,7 @@ namespace Credits.ViewModels
                         connectionCounter = 0;
                         if (result.Result != null && result.Result.Question == null)
                         {
-                            result.Result.Question.QuestionText = String.Empty;
+                            result.Result.Question = new QuestionModel { QuestionText = String.Empty };
                         }
                         IsDownloadNextCardFailed = false;
                         NextCard = result.Result;
@@ -258,7 +258,7 @@ namespace Credits.ViewModels
             {
                 if (result.Result.Question == null)
                 {
-                    result.Result.Question.QuestionText = string.Empty;
+                    result.Result.Question = new QuestionModel { QuestionText = string.Empty };
                 }
 
                 NextCard = result.Result;
