@@ -13,8 +13,8 @@ namespace Credits.Tests
 {
     /// <summary>
     /// The app started as the host starts it (AndroidHost.Program.Launch: MainActivity on the Android
-    /// stand-in), against a stand-in backend of this run, with its own local data (a fresh launch is
-    /// signed out unless it is given an earlier run's data). Its views are driven on the UI thread.
+    /// stand-in), against a stand-in backend of this run (or the one at the root URL given), with its own local
+    /// data (a fresh launch is signed out unless it is given an earlier run's data). Its views are driven on the UI thread.
     /// </summary>
     public sealed class AppRun : IDisposable
     {
@@ -22,10 +22,10 @@ namespace Credits.Tests
         private readonly string _previousDataDir = Environment.GetEnvironmentVariable("CREDITS_DATA_DIR");
         private readonly int _crashes = Looper.MainLooper.Crashes.Count;
 
-        public AppRun(string dataDir = null)
+        public AppRun(string dataDir = null, string apiRoot = null)
         {
             DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "credits-app-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("CREDITS_API_URL", ApiRoot);
+            Environment.SetEnvironmentVariable("CREDITS_API_URL", apiRoot ?? ApiRoot);
             Environment.SetEnvironmentVariable("CREDITS_DATA_DIR", DataDir);
             Environment.SetEnvironmentVariable("CREDITS_GPS", "52.37,4.89");
             Acr.UserDialogs.UserDialogs.Shown.Clear();
@@ -121,6 +121,26 @@ namespace Credits.Tests
         });
 
         public void Tap(string text) => Tap(Text(text));
+
+        /// <summary>
+        /// Drags across the element by dx (dp) as the touch screen does: the pan recognizer of the view it lies in
+        /// gets the start, the moves and the end.
+        /// </summary>
+        public void Swipe(Element element, double dx) => Ui(() =>
+        {
+            for (var view = element as View; view != null; view = view.Parent as View)
+            {
+                var pan = (IPanGestureController)view.GestureRecognizers.OfType<PanGestureRecognizer>().FirstOrDefault();
+                if (pan == null)
+                    continue;
+                pan.SendPanStarted(view, 1);
+                for (var step = 1; step <= 4; step++)
+                    pan.SendPan(view, dx * step / 4, 0, 1);
+                pan.SendPanCompleted(view, 1);
+                return;
+            }
+            throw new InvalidOperationException(element + " takes no swipe");
+        });
 
         /// <summary>
         /// The dialogs shown since the launch (alerts, toasts...), as "[kind] title: message".
