@@ -19,7 +19,7 @@ namespace Akavache.Sqlite3
             _name = name;
         }
 
-        public Task<byte[]> Get(string key) => Task.Run(() =>
+        public Task<byte[]> Get(string key) => Later(() =>
         {
             lock (_lock)
             {
@@ -40,7 +40,7 @@ namespace Akavache.Sqlite3
             throw new KeyNotFoundException("The given key '" + key + "' was not present in the cache.");
         });
 
-        public Task Insert(string key, byte[] data, DateTimeOffset? absoluteExpiration = null) => Task.Run(() =>
+        public Task Insert(string key, byte[] data, DateTimeOffset? absoluteExpiration = null) => Later(() =>
         {
             lock (_lock)
             {
@@ -54,7 +54,7 @@ namespace Akavache.Sqlite3
             }
         });
 
-        public Task Invalidate(string key) => Task.Run(() =>
+        public Task Invalidate(string key) => Later(() =>
         {
             lock (_lock)
             {
@@ -62,7 +62,7 @@ namespace Akavache.Sqlite3
             }
         });
 
-        public Task InvalidateAll() => Task.Run(() =>
+        public Task InvalidateAll() => Later(() =>
         {
             lock (_lock)
             {
@@ -70,6 +70,22 @@ namespace Akavache.Sqlite3
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
             }
         });
+
+        /// <summary>
+        /// Runs the work on a background thread once the caller has gone on (a yield to its UI thread, when it
+        /// has one), so the caller never continues synchronously, however fast the work is.
+        /// </summary>
+        private static async Task<T> Later<T>(Func<T> work)
+        {
+            await Task.Yield();
+            return await Task.Run(work);
+        }
+
+        private static async Task Later(Action work)
+        {
+            await Task.Yield();
+            await Task.Run(work);
+        }
 
         private string PathOf(string key)
         {
