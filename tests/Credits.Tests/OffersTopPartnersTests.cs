@@ -105,8 +105,10 @@ namespace Credits.Tests
             var html = app.Find<HtmlFormattedLabel>();
             app.WaitUntil(() => (Platform.GetRenderer(html) as LabelRenderer)?.Control.Text == description, "the description");
 
+            // The maps show what was found when they are opened: the user waits for the address and the route.
+            app.WaitUntil(() => !((dynamic)app.Page.BindingContext).IsMapLoading, "the address and the route");
             app.Tap(mapTab);
-            app.WaitUntil(() => Drawn(app)?.Markers.Count == 1 && app.All<ActivityIndicator>().Count == 0, "the partner's pin");
+            app.WaitUntil(() => Drawn(app)?.Markers.Count == 1, "the partner's pin");
             var pin = AppRun.Ui(() => Drawn(app).Markers[0]);
             Assert.Equal((partner.Title, partner.Latitude, partner.Longitude), (pin.Title, pin.Position.Latitude, pin.Position.Longitude));
 
