@@ -1,5 +1,5 @@
 // Stands in for Acr.UserDialogs: alerts, confirms, toasts and loading indicators are written to
-// standard output and kept in UserDialogs.Shown; a confirm answers OK unless NextConfirmAnswer says otherwise.
+// standard output and kept in UserDialogs.Shown; a confirm answers OK.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -47,11 +47,6 @@ namespace Acr.UserDialogs
         /// </summary>
         public static List<DialogRecord> Shown { get; } = new List<DialogRecord>();
 
-        /// <summary>
-        /// The answer of the next confirm (then reset); null answers OK.
-        /// </summary>
-        public static bool? NextConfirmAnswer { get; set; }
-
         public IProgressDialog Loading(string title = null)
         {
             var dialog = new ProgressDialog(title);
@@ -74,10 +69,8 @@ namespace Acr.UserDialogs
         public Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null)
         {
             Record("confirm", title, message);
-            var answer = NextConfirmAnswer ?? true;
-            NextConfirmAnswer = null;
-            Console.WriteLine("[confirm] answered " + (answer ? "OK" : "Cancel"));
-            return Task.FromResult(answer);
+            Console.WriteLine("[confirm] answered OK");
+            return Task.FromResult(true);
         }
 
         public IDisposable Toast(string title)

@@ -71,11 +71,6 @@ namespace Android.Views
 
         public MotionEventActions Action { get; private set; }
 
-        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
-        {
-            return new MotionEvent { Action = action, _x = x, _y = y };
-        }
-
         public float GetX() => _x;
 
         public float GetY() => _y;

@@ -32,8 +32,5 @@ namespace FFImageLoading.Forms.Droid
 {
     public static class CachedImageRenderer
     {
-        public static void Init(bool? enableFastRenderer)
-        {
-        }
     }
 }
