@@ -1,6 +1,6 @@
 // Stands in for Xamarin.Forms.Platform.Android's Platform: it shows the app's pages (sending Appearing and
 // Disappearing as Android does), creates each element's [ExportRenderer] renderer, and prints the page in front as
-// text (its title, and each visible label, entry and button): that is the device's screen.
+// text (its title, and each visible label, entry, button and loaded web view): that is the device's screen.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -182,6 +182,7 @@ namespace Xamarin.Forms.Platform.Android
                     : element is Entry entry ? "[" + entry.Placeholder + ": " + (entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text) + "]"
                     : element is Editor editor ? "[" + editor.Placeholder + ": " + editor.Text + "]"
                     : element is Button button ? "(" + button.Text + ")"
+                    : element is WebView web && (GetRenderer(web) as WebViewRenderer)?.Control is { Url: string url } native ? "<" + url + ": " + native.Title + ">"
                     : null;
                 if (!string.IsNullOrWhiteSpace(line))
                     text.AppendLine(line.Trim());

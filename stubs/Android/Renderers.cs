@@ -1,5 +1,6 @@
 // Stands in for Xamarin.Forms.Platform.Android's renderer classes: each holds its Forms element, hears its property
-// changes and keeps a native control that draws nothing; plus ColorExtensions and ContextExtensions.
+// changes and keeps a native control that draws nothing (a web view loads its page); plus ColorExtensions and
+// ContextExtensions.
 using System;
 using System.ComponentModel;
 using Android.Content;
@@ -137,6 +138,33 @@ namespace Xamarin.Forms.Platform.Android
     public class ListViewRenderer : ViewRenderer<ListView, global::Android.Widget.ListView>
     {
         internal override global::Android.Widget.ListView CreateNativeControl() => new global::Android.Widget.ListView(Context);
+    }
+
+    /// <summary>
+    /// Loads the element's URL source into its native web view, also when the source changes.
+    /// </summary>
+    public class WebViewRenderer : ViewRenderer<WebView, global::Android.Webkit.WebView>
+    {
+        internal override global::Android.Webkit.WebView CreateNativeControl() => new global::Android.Webkit.WebView(Context);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<WebView> e)
+        {
+            base.OnElementChanged(e);
+            Load();
+        }
+
+        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.OnElementPropertyChanged(sender, e);
+            if (e.PropertyName == WebView.SourceProperty.PropertyName)
+                Load();
+        }
+
+        private void Load()
+        {
+            if ((Element?.Source as UrlWebViewSource)?.Url is string url)
+                Control?.LoadUrl(url);
+        }
     }
 
     public static class ColorExtensions
