@@ -33,6 +33,7 @@ namespace AndroidHost
             Console.WriteLine("Backend: " + root);
             Constants.EVVIMEX_BASE_URL = root + "v1/";
             Constants.EVVIMEX_HOST_URL = root;
+            Constants.CREDITSPAS_URL = root;
             Constants.GOOGLE_MAPS_URL = root;
             Environment.SetEnvironmentVariable("CREDITS_MAPS_URL", root);
             return ActivityThread.Launch<MainActivity>();

@@ -1,5 +1,7 @@
-// Stands in for the app's backend: the REST API under /v1/ and the framed photos at the root,
+// Stands in for the app's backend: the REST API under /v1/, the framed photos and the web shop at the root,
 // one small Kestrel server on 127.0.0.1 that also answers as Google's services under /maps/api/.
+using System.Net;
+using System.Text;
 using System.Text.Json;
 using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;
@@ -34,8 +36,22 @@ public static class ApiServer
         var store = new Store(Path.Combine(Path.GetDirectoryName(typeof(ApiServer).Assembly.Location), "seed.json"));
         MapV1(app.MapGroup("/v1"), store);
         app.MapGet("/photos/{name}", (string name) => store.Photo(name) is byte[] png ? Results.File(png, "image/png") : Results.NotFound());
+        app.MapGet("/webshop", (HttpContext c) => WebShop(c, store));
         Google.Map(app, store);
         return app;
+    }
+
+    /// <summary>The web shop's page, behind HTTP Basic sign-in with an account's e-mail and password.</summary>
+    static IResult WebShop(HttpContext c, Store store)
+    {
+        var header = c.Request.Headers.Authorization.ToString();
+        string[] pair = null;
+        try { if (header.StartsWith("Basic ")) pair = Encoding.UTF8.GetString(Convert.FromBase64String(header[6..].Trim())).Split(':', 2); }
+        catch (FormatException) { }
+        if (pair?.Length == 2 && store.SignIn(pair[0], pair[1]) is Account a)
+            return Results.Content($"<html><head><title>Web shop: {WebUtility.HtmlEncode(a.Email)}</title></head><body>Signed in.</body></html>", "text/html");
+        c.Response.Headers.WWWAuthenticate = "Basic realm=\"Web shop\"";
+        return Results.Content("<html><head><title>Sign in required</title></head></html>", "text/html", statusCode: 401);
     }
 
     static IResult Ok(object result = null) => Results.Json(new { isSuccess = true, message = (string)null, result });

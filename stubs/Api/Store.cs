@@ -115,9 +115,16 @@ public class Store
     public (object, string) Login(string email, string password)
     {
         lock (this)
+            return SignIn(email, password) is Account a ? (Token(a), null) : (null, "User was not found");
+    }
+
+    /// <summary>The account with this e-mail and password, or null.</summary>
+    public Account SignIn(string email, string password)
+    {
+        lock (this)
         {
             var a = ByEmail(email);
-            return a == null || a.Password != password ? (null, "User was not found") : (Token(a), null);
+            return a == null || a.Password != password ? null : a;
         }
     }
 
