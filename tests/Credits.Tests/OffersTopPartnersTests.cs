@@ -197,7 +197,7 @@ namespace Credits.Tests
         [Fact]
         public void TopTab_ListsTopProducts_PullReloads_TapOpensDetails_OrderOpensTheWebShopSignedIn()
         {
-            using (var app = SignedIn(out var email, out var password))
+            using (var app = SignedIn(out var email, out _))
             {
                 OpenTab<TopView>(app, 1);
                 var products = new[] { "Stadsfiets Grachtenloper", "Koffiezetapparaat Ochtendgloren", "Weekendtas Zwerver", "Theedoos Polderbloem", "Regenjas Buienradar" };
@@ -211,9 +211,10 @@ namespace Credits.Tests
 
                 app.Tap(Strings.Order);
                 app.WaitForPage<WebDetailsWithAutorizationView>();
+                // The page that loaded: its renderer answered the shop's sign-in with the stored e-mail and password.
                 var web = app.Find<ExtendedWebView>();
-                app.WaitUntil(() => web.UserName == email && web.Password == password
-                    && (web.Source as UrlWebViewSource)?.Url == Constants.CREDITSPAS_URL + "webshop#stadsfiets-grachtenloper", "the signed-in web shop");
+                app.WaitUntil(() => (Platform.GetRenderer(web) as WebViewRenderer)?.Control is var page
+                    && page?.Url == Constants.CREDITSPAS_URL + "webshop#stadsfiets-grachtenloper" && page.Title == "Web shop: " + email, "the web shop signed in");
             }
         }
 
