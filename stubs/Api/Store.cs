@@ -104,8 +104,8 @@ public class Store
     {
         lock (this)
         {
-            var a = ByEmail(email);
-            if (a == null || a.Password != oldPassword) return (null, "Wrong e-mail or password");
+            var a = SignIn(email, oldPassword);
+            if (a == null) return (null, "Wrong e-mail or password");
             if (string.IsNullOrEmpty(newPassword)) return (null, "A new password is required");
             a.Password = newPassword;
             return (null, null);
@@ -124,7 +124,7 @@ public class Store
         lock (this)
         {
             var a = ByEmail(email);
-            return a == null || a.Password != password ? null : a;
+            return a?.Password == password ? a : null;
         }
     }
 
