@@ -10,8 +10,8 @@ namespace Credits
 
         public const int DEFAULT_RATE = 5;
 
-        public static string EVVIMEX_BASE_URL = "http://api.example/v1/";
-        public static string EVVIMEX_HOST_URL = "http://api.example/";
+        public static string EVVIMEX_BASE_URL = "https://api.example/v1/";
+        public static string EVVIMEX_HOST_URL = "https://api.example/";
         public static string GOOGLE_MAPS_URL = "https://maps.googleapis.com/";
 
         public static string CONSUMER_TWITTER_KEY = "<TWITTER_CONSUMER_KEY>";
