@@ -49,8 +49,8 @@ namespace Credits
                 string destination = string.Format("{0}, {1}", endPosition.Latitude.ToString(numberFormatInfo), endPosition.Longitude.ToString(numberFormatInfo));
                 string requestUrl = string.Format(Constants.GOOGLE_MAPS_URL + GoogleRouteUrl, origin, destination, CreateCorrectStringMode(mode), GoogleApiKey);
 
-                var client = new HttpClient(new HttpClientHandler());
-                HttpResponseMessage response = await client.GetAsync(requestUrl);
+                using var client = new HttpClient(new HttpClientHandler());
+                using HttpResponseMessage response = await client.GetAsync(requestUrl);
                 response.EnsureSuccessStatusCode();
 
                 var strResult = await response.Content.ReadAsStringAsync();
@@ -65,6 +65,11 @@ namespace Credits
                     {
                         RouteCoordinates = DecodePolyline(result.Routes[0].OverviewPolyline.Points);
                     }
+                }
+                else
+                {
+                    Steps = new ObservableCollection<DuractionModel>();
+                    RouteCoordinates = new List<Position>();
                 }
 
                 res.SetSuccess(RouteCoordinates);

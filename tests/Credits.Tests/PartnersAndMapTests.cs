@@ -55,12 +55,16 @@ namespace Credits.Tests
             var start = new MapPosition(52.37, 4.89);
             var end = new MapPosition(52.3667, 4.885);
 
-            var route = (await new MapService(UserDialogs.Instance).GetRouteAsync(start, end)).Result;
+            var maps = new MapService(UserDialogs.Instance);
+            var route = (await maps.GetRouteAsync(start, end)).Result;
 
             Assert.Equal(start.Latitude, route.First().Latitude, 5);
             Assert.Equal(start.Longitude, route.First().Longitude, 5);
             Assert.Equal(end.Latitude, route.Last().Latitude, 5);
             Assert.Equal(end.Longitude, route.Last().Longitude, 5);
+
+            // No route found (the directions service answers ZERO_RESULTS): an empty route, not the previous one.
+            Assert.Empty((await maps.GetRouteAsync(start, new MapPosition(95, 4.89))).Result);
         }
 
         [Fact]
