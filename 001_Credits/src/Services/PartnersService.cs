@@ -46,10 +46,9 @@ namespace Credits.Services
 
                 var response = await _restService.GetAsync<ServerResponse<IList<PartnerModel>>>(url, null);
 
-                // The server response's own status is discarded; any non-null response is wrapped
-                // as a success, so only a thrown exception yields a non-success result.
+                // The server response's own status decides; a failure answer is a failure result.
                 AOResult<IList<PartnerModel>> response1 = new AOResult<IList<PartnerModel>>();
-                response1.SetSuccess(response.Result);
+                if (response.IsSuccess) response1.SetSuccess(response.Result);
 
                 if (response1.IsSuccess)
                 {
@@ -85,7 +84,7 @@ namespace Credits.Services
                 var response = await _restService.GetAsync<ServerResponse<IList<PartnerModel>>>(url, null);
 
                 AOResult<IList<PartnerModel>> response1 = new AOResult<IList<PartnerModel>>();
-                response1.SetSuccess(response.Result);
+                if (response.IsSuccess) response1.SetSuccess(response.Result);
 
                 if (response1.IsSuccess)
                 {
