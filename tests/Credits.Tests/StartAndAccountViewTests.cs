@@ -86,6 +86,18 @@ namespace Credits.Tests
         }
 
         [Fact]
+        public void SignUp_WithoutAPassword_ShowsWhyTheBackendRefusedIt_AndStaysOnSignUp()
+        {
+            using (var app = new AppRun())
+            {
+                FillSignUp(app, NewEmail(), "", "");
+                // The card is activated after the 15 s wait; setting the empty password is refused.
+                app.WaitUntil(() => app.Dialogs.Any(d => d.Contains("A new password is required")), "the alert", 60);
+                Assert.IsType<SignUpView>(app.Page);
+            }
+        }
+
+        [Fact]
         public void SignUp_WithPasswordsThatDiffer_ShowsTheirAlert()
         {
             using (var app = new AppRun())

@@ -141,8 +141,13 @@ namespace Credits.ViewModels
                     if (response.IsSuccess)
                     {
                         // The activation code is used as the current password to set the chosen
-                        // password. The result of this call is not checked.
-                        await _accountService.ChangePasswordAsync(Email, activationCode, Password);
+                        // password; if that fails, the chosen password would not sign in.
+                        var passwordResult = await _accountService.ChangePasswordAsync(Email, activationCode, Password);
+                        if (!passwordResult.IsSuccess)
+                        {
+                            _userDialogs.Alert(passwordResult.Message ?? Strings.Failed, Strings.Alert, null);
+                            return;
+                        }
                         // The entered first name is stored under "FullName". SignInViewModel reads
                         // it on the next successful login, splits it, and submits it as the
                         // profile.
@@ -212,13 +217,13 @@ namespace Credits.ViewModels
 
         /// <summary>
         /// async void, called from the constructor. Cards stays null until the initial card
-        /// arrives, and the response is not checked for success.
+        /// request answers, and is empty when it brings no card.
         /// </summary>
         private async void InitData()
         {
             var cards = new List<CardModel>();
             var response = await _cardManager.GetInitialCardAsync();
-            cards.Add(response.Result);
+            if (response.IsSuccess && response.Result != null) cards.Add(response.Result);
             Cards = cards;
         }
     }
