@@ -287,6 +287,13 @@ namespace Credits.Tests
                         app.Tap(tab);
                         app.WaitUntil(() => app.All<Label>(l => l.Text == Strings.MapOrganizationError).Count == 1, tab + "'s error");
                     }
+
+                    // The address tapped: no map app at 0,0, but the same error.
+                    app.Tap(Strings.Information);
+                    var intents = Context.StartedIntents.Count;
+                    app.Tap(AppRun.Ui(() => ((PartnerDetailsViewModel)app.Page.BindingContext).PartnerModel.Street));
+                    app.WaitUntil(() => app.Dialogs.Any(d => d.Contains(Strings.MapOrganizationError)), "the address's alert");
+                    Assert.Equal(intents, Context.StartedIntents.Count);
                 }
                 finally
                 {

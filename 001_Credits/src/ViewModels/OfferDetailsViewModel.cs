@@ -213,9 +213,13 @@ namespace Credits.ViewModels
         private async Task OnAddressCommandAsync()
         {
             // Geocodes "City,Street" from OfferModel itself, not from OfferModel.Address as
-            // LoadingMap does. With no match, FirstOrDefault yields a default Position, so 0 and 0
-            // are passed on.
+            // LoadingMap does. With no match it says the address wasn't found.
             var positions = new List<Position>(await _geoCoder.GetPositionsForAddressAsync(OfferModel.City + "," + OfferModel.Street));
+            if (positions.Count == 0)
+            {
+                _userDialogService.Alert(Strings.MapOrganizationError, Strings.Alert, null);
+                return;
+            }
             await _mapCoordinateService.GoToMapByCoordinatsAsync(positions.FirstOrDefault().Latitude.ToString(), positions.FirstOrDefault().Longitude.ToString());
         }
 

@@ -319,8 +319,13 @@ namespace Credits.ViewModels
         async Task OnAddressCommandAsync()
         {
             // Geocodes "City,Address1,HouseNumber", for example "Town,Main Street,5", and uses the
-            // first match to open the external map.
+            // first match to open the external map; with no match it says the address wasn't found.
             var options = new List<Position>(await _geoCoder.GetPositionsForAddressAsync(PartnerModel.Address.City + "," + PartnerModel.Address.Address1 + "," + PartnerModel.Address.HouseNumber));
+            if (options.Count == 0)
+            {
+                _userDialogService.Alert(Strings.MapOrganizationError, Strings.Alert, null);
+                return;
+            }
 
             await _mapCoordinateService.GoToMapByCoordinatsAsync(options.FirstOrDefault().Latitude.ToString(), options.FirstOrDefault().Longitude.ToString());
         }
