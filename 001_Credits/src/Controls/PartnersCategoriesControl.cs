@@ -122,8 +122,8 @@ namespace Credits.Controls
 
         private void CreateItemsMenu()
         {
-            // Pills are appended without clearing existing children, so each new non-null source
-            // adds another full set after any earlier pills.
+            // A new source replaces the earlier pills, so the border refresh indexes the new ones.
+            _wrapLayout.Children.Clear();
             foreach (PartnerCategoryModel item in ItemsSourceForCategories)
             {
                 // The "All" category never gets a pill.
