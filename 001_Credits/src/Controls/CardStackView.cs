@@ -253,9 +253,9 @@ namespace Credits.Controls
         topCard.IsVisible = false;
 
         // Commands run after the card is hidden, with the card's binding context as argument.
-        if (SwipedRightCommand != null && cardDistance > 0)
+        if (cardDistance > 0)
         {
-          SwipedRightCommand.Execute(topCard.BindingContext);
+          SwipedRightCommand?.Execute(topCard.BindingContext);
         }
         else if (SwipedLeftCommand != null)
         {

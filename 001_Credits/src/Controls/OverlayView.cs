@@ -86,9 +86,9 @@ namespace Credits.Controls
         async void HideOverlay()
         {
             // Hiding waits for the 300 ms fade so the overlay disappears gradually instead of
-            // vanishing at once.
-            await _mainGrid.FadeTo(0, 300);
-            IsVisible = false;
+            // vanishing at once; a fade cut short by showing again leaves it visible.
+            if (!await _mainGrid.FadeTo(0, 300))
+                IsVisible = false;
         }
 
         async void ShowOverlay()

@@ -149,7 +149,7 @@ namespace Credits.ViewModels {
 				}
 			}
 			else {
-				await UserDialogs.Instance.ConfirmAsync("No photo for sharing", "Make a photo?");
+				if (await UserDialogs.Instance.ConfirmAsync("No photo for sharing", "Make a photo?")) await OnTakePhotoAsync();
 			}
 		}
 
@@ -234,6 +234,10 @@ namespace Credits.ViewModels {
 	        }
 	        catch (Exception)
 	        {
+	            ImageSource = null;
+	            IsPhotoChoosed = false;
+	            IsVisibleSharing = false;
+
 	            UserDialogs.Instance.Toast(Resources.Strings.Strings.Failed);
 	        }
 	    }

@@ -71,6 +71,10 @@ namespace Credits.ViewModels
 			{
 				Url = parameters.GetValue<string>("url") ?? Constants.BASE_CREDITS_URL;
 			}
+			else
+			{
+				Url = Constants.BASE_CREDITS_URL;
+			}
 		}
 
 		#endregion
