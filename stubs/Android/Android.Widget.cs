@@ -88,11 +88,12 @@ namespace Android.Text
     public static class Html
     {
         /// <summary>
-        /// Styled text from HTML; as text it reads without the tags, a &lt;br&gt; as a line break.
+        /// Styled text from HTML; as text it reads without the tags, white space (line breaks too) as one space,
+        /// a &lt;br&gt; as a line break.
         /// </summary>
         public static ISpanned FromHtml(string source)
         {
-            var text = Regex.Replace(source ?? "", @"<br\s*/?>", "\n", RegexOptions.IgnoreCase);
+            var text = Regex.Replace(Regex.Replace(source ?? "", @"\s+", " "), @"<br\s*/?>", "\n", RegexOptions.IgnoreCase);
             return new Spanned(WebUtility.HtmlDecode(Regex.Replace(text, "<[^>]*>", "")));
         }
 

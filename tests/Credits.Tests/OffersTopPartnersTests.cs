@@ -244,7 +244,7 @@ namespace Credits.Tests
                 app.Tap(Row(app, "Woonhuis Grachtzicht"));
                 app.WaitForPage<PartnerDetailsView>();
                 var partner = AppRun.Ui(() => ((PartnerDetailsViewModel)app.Page.BindingContext).PartnerModel);
-                CheckDetails(app, partner, "Interior shop by the canal.\r\nShow your card at the till.", Strings.ViewOnTheMap, Strings.MakeRoute);
+                CheckDetails(app, partner, "Interior shop by the canal.\nShow your card at the till.", Strings.ViewOnTheMap, Strings.MakeRoute);
                 Assert.Empty(app.All<Button>(b => b.Text == Strings.Share));
             }
         }

@@ -62,13 +62,13 @@ namespace Credits.Droid.Renderers
                     // The long description wins over the short one; both missing gives an empty
                     // body.
                     var description = partnerDetailsViewModel.PartnerModel.LongDescription ?? partnerDetailsViewModel.PartnerModel.Description ?? string.Empty;
-                    // Only the exact "<br/>" form is replaced; "<br>" or "<br />" reach FromHtml
-                    // unchanged.
-                    view.Text = string.Format("<font face='{0}' size='{1}'>", Styles.FontAvenirBook, view.FontSize) + System.Text.RegularExpressions.Regex.Replace(description, "<br/>", "\r\n");
+                    // FromHtml reads line breaks as spaces, so each "\r\n" becomes "<br/>"; the
+                    // description's own "<br/>" tags reach FromHtml as they are.
+                    view.Text = string.Format("<font face='{0}' size='{1}'>", Styles.FontAvenirBook, view.FontSize) + System.Text.RegularExpressions.Regex.Replace(description, "\r\n", "<br/>");
                 }
                 else if (offerDetailsViewModel != null) {
                     var description = offerDetailsViewModel.OfferModel.Description ?? string.Empty;
-                    view.Text = string.Format("<font face='{0}' size='{1}'>", Styles.FontAvenirBook, view.FontSize) + System.Text.RegularExpressions.Regex.Replace(description, "<br/>", "\r\n");
+                    view.Text = string.Format("<font face='{0}' size='{1}'>", Styles.FontAvenirBook, view.FontSize) + System.Text.RegularExpressions.Regex.Replace(description, "\r\n", "<br/>");
                 }
                 // Any exception is swallowed, so a failure leaves the native text as it was.
                 Control.SetText(Html.FromHtml(view.Text.ToString()), TextView.BufferType.Spannable);
