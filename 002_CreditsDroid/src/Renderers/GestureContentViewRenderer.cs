@@ -15,8 +15,9 @@ namespace Credits.Droid.Renderers
 		#region Overrides
 
 		/// <summary>
-		/// Only down, move, up and cancel reach the shared view; other actions, such as a second
-		/// finger going down, go only to the base renderer.
+		/// Only down, move, up and cancel reach the shared view, and the base renderer only when the
+		/// shared view leaves them; other actions, such as a second finger going down, go only to the
+		/// base renderer.
 		/// </summary>
 		public override bool OnTouchEvent(MotionEvent e)
 		{
@@ -28,9 +29,11 @@ namespace Credits.Droid.Renderers
                 TouchUp(e);
             } else if (e.Action == MotionEventActions.Cancel) {
                 TouchCancel(e);
+            } else {
+                return base.OnTouchEvent(e);
             }
 			
-            return base.OnTouchEvent(e);
+            return true;
 		}
         #endregion
 
