@@ -64,7 +64,7 @@ namespace Android.Gms.Maps
 
         public Marker AddMarker(MarkerOptions options)
         {
-            var marker = new Marker(options);
+            var marker = new Marker(this, options);
             Markers.Add(marker);
             return marker;
         }
@@ -206,8 +206,11 @@ namespace Android.Gms.Maps.Model
 
     public class Marker : Java.Lang.Object
     {
-        internal Marker(MarkerOptions options)
+        private readonly GoogleMap _map;
+
+        internal Marker(GoogleMap map, MarkerOptions options)
         {
+            _map = map;
             Position = options.Position;
             Title = options.Title;
             Snippet = options.Snippet;
@@ -221,6 +224,11 @@ namespace Android.Gms.Maps.Model
         public void ShowInfoWindow() => IsInfoWindowShown = true;
 
         public void HideInfoWindow() => IsInfoWindowShown = false;
+
+        public void Remove()
+        {
+            _map.Markers.Remove(this);
+        }
     }
 }
 

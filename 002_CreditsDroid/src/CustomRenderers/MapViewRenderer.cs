@@ -29,10 +29,13 @@ namespace Credits.Droid.CustomRenderers
 		private List<Position> _routeCoordinates;
 		private CustomMap _formsMap;
 		private Polyline _polylineFinal;
+		private readonly List<Marker> _markers = new List<Marker>();
+		private readonly TaskCompletionSource<bool> _mapReady = new TaskCompletionSource<bool>();
 
 		public void OnMapReady(GoogleMap googleMap)
 		{
 			_map = googleMap;
+			_mapReady.TrySetResult(true);
 
 			var polilinee = new PolylineOptions();
 
@@ -47,8 +50,7 @@ namespace Credits.Droid.CustomRenderers
 			{
 				_formsMap = (CustomMap)e.NewElement;
 				_routeCoordinates = _formsMap?.RouteCoordinates;
-				// GetMapAsync returns at once, so DrawRout below can run before OnMapReady has set
-				// _map.
+				// GetMapAsync returns at once; DrawRout below waits for OnMapReady to set _map.
 				Control.GetMapAsync(this);
 				DrawRout();
 			}
@@ -76,12 +78,13 @@ namespace Credits.Droid.CustomRenderers
 		/// </summary>
 		private async void DrawRout()
 		{
-			// Drops the previous line so redraws don't stack; markers from earlier draws stay on
-			// the map.
+			// Drops the previous line and markers so redraws don't stack.
 			if (_polylineFinal != null)
 			{
 				_polylineFinal.Remove();
 			}
+			_markers.ForEach(m => m.Remove());
+			_markers.Clear();
 
 			var polylineOptions = new PolylineOptions();
 			// ARGB: alpha 0x66 is 102/255, about 40% opaque, pure red.
@@ -110,8 +113,9 @@ namespace Credits.Droid.CustomRenderers
 
 			//Нет возможности понять когда карта будет сразвернута чтобы поставить маркеры.
 			await Task.Delay(100);
+			await _mapReady.Task;
 
-			// Runs after the 100 ms wait; if OnMapReady hasn't run by then, _map is still null.
+			// Runs after the 100 ms wait, once OnMapReady has set _map.
 			if (_formsMap.Pins != null && _formsMap.Pins.Count() > 0)
 			{
 				foreach (var pin in _formsMap.Pins)
@@ -122,6 +126,7 @@ namespace Credits.Droid.CustomRenderers
 					markerOpt1.SetSnippet(pin.Address);
 					markerOpt1.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_location));
 					Marker marker1 = _map.AddMarker(markerOpt1);
+					_markers.Add(marker1);
 					marker1.ShowInfoWindow();
 				}
 			}
