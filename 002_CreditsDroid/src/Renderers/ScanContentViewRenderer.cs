@@ -39,6 +39,9 @@ namespace Credits.Droid.Renderers
 		protected override void OnElementChanged(ElementChangedEventArgs<View> e)
 		{
 			base.OnElementChanged(e);
+			// A detached renderer has no element to scan for.
+			if (e.NewElement == null)
+				return;
 			Initialize();
 			UpdateStatus();
 		}
@@ -55,6 +58,10 @@ namespace Credits.Droid.Renderers
 
 		private void Initialize()
 		{
+			// The picker of an earlier element is stopped and released before a new one is made.
+			_picker?.StopScanning();
+			_picker?.Dispose();
+
 			ScanditLicense.AppKey = Constants.SCANDIT_KEY;
 
 			ScanSettings settings = ScanSettings.Create();
@@ -101,7 +108,7 @@ namespace Credits.Droid.Renderers
 				_picker.Dispose();
 				_picker = null;
 			}
-			else if (view.ScanStatus == EScanStatus.Pause)
+			else if (view.ScanStatus == EScanStatus.Pause && _picker != null)
 			{
 				_picker.PauseScanning();
 				_isPaused = true;
@@ -149,8 +156,8 @@ namespace Credits.Droid.Renderers
 
         /// <summary>
         /// Scanning starts only when permission was already granted or the request grants it; a
-        /// denial leaves the picker idle. The null check covers a picker disposed while the request
-        /// was pending.
+        /// denial leaves the picker idle. The null checks cover a picker disposed while the check or
+        /// the request was pending.
         /// </summary>
         async void GrantCameraPermissionsThenStartScanning()
         {
@@ -166,7 +173,7 @@ namespace Credits.Droid.Renderers
                 }
             }
             else
-                _picker.StartScanning();
+                _picker?.StartScanning();
         }
     }
 }
