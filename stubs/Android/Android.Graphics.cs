@@ -34,6 +34,11 @@ namespace Android.Graphics
             return true;
         }
 
+        public void Recycle()
+        {
+            Pixels.Dispose();
+        }
+
         protected override void Dispose(bool disposing)
         {
             Pixels.Dispose();

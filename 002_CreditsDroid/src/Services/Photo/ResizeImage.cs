@@ -35,6 +35,9 @@ namespace Credits.Droid.Services.Photo
 				Bitmap rotatedBitmap = RotateImage(scaled, orientation);
 				// PNG is lossless, so the quality value 100 has no effect.
 				rotatedBitmap.Compress(Bitmap.CompressFormat.Png, 100, ms);
+				// Both bitmaps (one and the same when not turned) free their pixels once compressed.
+				scaled.Recycle();
+				rotatedBitmap.Recycle();
 				res.SetResult(ms.ToArray());
 				return;
 			});
