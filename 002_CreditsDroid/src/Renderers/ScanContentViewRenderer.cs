@@ -58,10 +58,7 @@ namespace Credits.Droid.Renderers
 
 		private void Initialize()
 		{
-			// The picker of an earlier element is stopped and released before a new one is made.
-			_picker?.StopScanning();
-			_picker?.Dispose();
-
+			var earlierPicker = _picker;
 			ScanditLicense.AppKey = Constants.SCANDIT_KEY;
 
 			ScanSettings settings = ScanSettings.Create();
@@ -90,6 +87,9 @@ namespace Credits.Droid.Renderers
 			_picker.SoundEffectsEnabled = true;
 
 			SetNativeControl(_picker);
+			// The picker of an earlier element is stopped and released once the new one replaced it.
+			earlierPicker?.StopScanning();
+			earlierPicker?.Dispose();
 
 			UpdateTorch();
 		}
