@@ -111,17 +111,16 @@ namespace Credits.Services
             try
             {
 
-                // The middle numbers are the ids sent as categoryId to the category lookup; None
-                // uses 0.
+                // The middle argument is the id sent as categoryId to the category lookup.
                 IList<PartnerCategoryModel> result = new List<PartnerCategoryModel>
                 {
-                    new PartnerCategoryModel(Resources.Strings.Strings.None, 0, Enums.EPartnerCategory.None),
-                    new PartnerCategoryModel(Resources.Strings.Strings.Living, 195, Enums.EPartnerCategory.Living),
-                    new PartnerCategoryModel(Resources.Strings.Strings.Restaurants,197, Enums.EPartnerCategory.FoodAndDrinks), 
-                    new PartnerCategoryModel(Resources.Strings.Strings.Shopping,301, Enums.EPartnerCategory.Shopping), 
-                    new PartnerCategoryModel(Resources.Strings.Strings.Travel,307, Enums.EPartnerCategory.Travel), 
-                    new PartnerCategoryModel(Resources.Strings.Strings.Mobility,196, Enums.EPartnerCategory.Mobility), 
-                    new PartnerCategoryModel(Resources.Strings.Strings.Leisure,199, Enums.EPartnerCategory.Leisure), 
+                    new PartnerCategoryModel(Resources.Strings.Strings.None, (int)Enums.EPartnerCategory.None, Enums.EPartnerCategory.None),
+                    new PartnerCategoryModel(Resources.Strings.Strings.Living, (int)Enums.EPartnerCategory.Living, Enums.EPartnerCategory.Living),
+                    new PartnerCategoryModel(Resources.Strings.Strings.Restaurants, (int)Enums.EPartnerCategory.FoodAndDrinks, Enums.EPartnerCategory.FoodAndDrinks), 
+                    new PartnerCategoryModel(Resources.Strings.Strings.Shopping, (int)Enums.EPartnerCategory.Shopping, Enums.EPartnerCategory.Shopping), 
+                    new PartnerCategoryModel(Resources.Strings.Strings.Travel, (int)Enums.EPartnerCategory.Travel, Enums.EPartnerCategory.Travel), 
+                    new PartnerCategoryModel(Resources.Strings.Strings.Mobility, (int)Enums.EPartnerCategory.Mobility, Enums.EPartnerCategory.Mobility), 
+                    new PartnerCategoryModel(Resources.Strings.Strings.Leisure, (int)Enums.EPartnerCategory.Leisure, Enums.EPartnerCategory.Leisure), 
                 };
 
                 // Wrapped in a server response only to match the shape of the other methods; it

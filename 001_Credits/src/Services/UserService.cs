@@ -31,7 +31,7 @@ namespace Credits.Services
                 // The token is read before the request because its Barcode becomes the card
                 // number; if no token is stored, the dereference below throws and the result
                 // carries the exception.
-                var token = await _localStorage.GetObjectAsync<AuthorizationTokenModel>("AuthorizationToken");
+                var token = await _localStorage.GetObjectAsync<AuthorizationTokenModel>(Constants.StorageKeys.AUTH_TOKEN);
 
                 var url = "profile";
                 var response = await GetAsync<ServerResponse<UserModel>>(url);

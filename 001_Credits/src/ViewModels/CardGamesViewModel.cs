@@ -141,7 +141,7 @@ namespace Credits.ViewModels
             IsNeedGameTutorial = false;
             // InitData negates the stored value, so storing true here hides the tutorial next
             // time. Game end and reset store false, which shows it again.
-            await _localStorage.InsertObjectAsync("IsNeedGameTutorial", true);
+            await _localStorage.InsertObjectAsync(Constants.StorageKeys.IS_NEED_GAME_TUTORIAL, true);
         }
 
         private async Task OnBackCommand()
@@ -159,7 +159,7 @@ namespace Credits.ViewModels
                 // example, 12.6 becomes "13".
                 CoinsAward = string.Format(Strings.YouReceivedCreditsAfterGame, _coins.ToString("#"));
                 GameCondition = EGameCondition.Congratulations;
-                await _localStorage.InsertObjectAsync("IsNeedGameTutorial", false);
+                await _localStorage.InsertObjectAsync(Constants.StorageKeys.IS_NEED_GAME_TUTORIAL, false);
                 // Static flag, also read by OffersViewModel and by InitData.
                 LocalStorage.IsGameOver = true;
 
@@ -179,7 +179,7 @@ namespace Credits.ViewModels
             {
                 CoinsAward = string.Format(Strings.YouReceivedCreditsAfterGame, _coins.ToString("#"));
                 GameCondition = EGameCondition.Congratulations;
-                await _localStorage.InsertObjectAsync("IsNeedGameTutorial", false);
+                await _localStorage.InsertObjectAsync(Constants.StorageKeys.IS_NEED_GAME_TUTORIAL, false);
                 LocalStorage.IsGameOver = true;
 
                 if (!isCard || !((CardModel)param).IsFinal) return;
@@ -244,7 +244,7 @@ namespace Credits.ViewModels
         private async void InitData()
         {
             // The stored value is inverted: missing or false means the tutorial is shown.
-            IsNeedGameTutorial = !await _localStorage.GetObjectAsync<bool>("IsNeedGameTutorial");
+            IsNeedGameTutorial = !await _localStorage.GetObjectAsync<bool>(Constants.StorageKeys.IS_NEED_GAME_TUTORIAL);
 
             // When the game is over, no card is fetched.
             if (LocalStorage.IsGameOver)
@@ -286,7 +286,7 @@ namespace Credits.ViewModels
 
             if(await _userDialogs.ConfirmAsync("Reset all games?"))
             {
-                await _localStorage.InsertObjectAsync<bool>("IsNeedGameTutorial", false);
+                await _localStorage.InsertObjectAsync<bool>(Constants.StorageKeys.IS_NEED_GAME_TUTORIAL, false);
                 await _cardManager.ResetGamesAsync();
             }
             // Cleared whether or not the user confirms, so a third quick press starts over.

@@ -386,7 +386,7 @@ namespace Credits.ViewModels
                 }
                 else
                 {
-                    var tokenModel = await _localStorage.GetObjectAsync<AuthorizationTokenModel>("AuthorizationToken");
+                    var tokenModel = await _localStorage.GetObjectAsync<AuthorizationTokenModel>(Constants.StorageKeys.AUTH_TOKEN);
                     BarcodeText = tokenModel.Barcode;
                 }
 

@@ -68,8 +68,8 @@ namespace Credits.ViewModels
 
 		public async void OnNavigatingTo(NavigationParameters parameters)
 		{
-		    UserName = await _localStorage.GetObjectAsync<string>("UserEmail");
-		    Password = await _localStorage.GetObjectAsync<string>("UserPassword");
+		    UserName = await _localStorage.GetObjectAsync<string>(Constants.StorageKeys.USER_EMAIL);
+		    Password = await _localStorage.GetObjectAsync<string>(Constants.StorageKeys.USER_PASSWORD);
 
 		    if (parameters.ContainsKey("Url"))
 		    {
