@@ -1,5 +1,5 @@
 using Credits.Controls;
-using Credits.Framework.Extentions;
+using Credits.Extensions;
 using Credits.Interfaces;
 using System;
 using System.Collections;
@@ -82,19 +82,17 @@ namespace Credits.Behaviors
             }
 
           
-                var firstPost = customMap.Pins[0];
+                var firstPin = customMap.Pins[0];
                 if (customMap.Pins.Count() > 1)
                 {
-                    var secondPost = customMap.Pins[1];
+                    var secondPin = customMap.Pins[1];
 
-                    var distance = firstPost.Position.Latitude.GetDistance(firstPost.Position.Longitude, secondPost.Position.Latitude, secondPost.Position.Longitude, 'M');
-                    var bering = firstPost.Position.BearingFrom(secondPost.Position);
+                    var distance = firstPin.Position.Latitude.GetDistance(firstPin.Position.Longitude, secondPin.Position.Latitude, secondPin.Position.Longitude, 'M');
 
                     SetCenterPosition(distance);
                 }
                 else
                 {
-                    var distance = firstPost.Position.Latitude.GetDistance(firstPost.Position.Longitude, firstPost.Position.Latitude, firstPost.Position.Longitude, 'M');
                     SetCenterPosition(0.1);
                 }
         }

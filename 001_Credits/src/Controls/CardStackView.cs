@@ -26,7 +26,7 @@ namespace Credits.Controls
     /// <summary>
     /// The factor is 180/π, so multiplying by it turns a radian angle into degrees.
     /// </summary>
-    private const float DEGREES_TO_RADIANS = 180f / (float)Math.PI;
+    private const float RADIANS_TO_DEGREES = 180f / (float)Math.PI;
     private const float CARD_ROTATION_ADJUSTER = 0.3f;
     private const int NUM_CARDS = 2;
 
@@ -126,12 +126,12 @@ namespace Credits.Controls
     public CardStackView()
     {
 
-      RelativeLayout r = new RelativeLayout ();
+      RelativeLayout layout = new RelativeLayout ();
       for (int i = 0; i < NUM_CARDS; i++) {
-        CardView C  = new CardView ();
-        cards[i] = C;
+        CardView card  = new CardView ();
+        cards[i] = card;
 
-        r.Children.Add (C , Constraint.Constant (0),
+        layout.Children.Add (card , Constraint.Constant (0),
           Constraint.Constant (0), Constraint.RelativeToParent ((parent) => {
             return parent.Width;
           }), Constraint.RelativeToParent ((parent) => {
@@ -140,7 +140,7 @@ namespace Credits.Controls
         );
       }
       this.BackgroundColor = Color.White;
-      this.Content = r;
+      this.Content = layout;
 
       PanGestureRecognizer panControl = new PanGestureRecognizer ();
       panControl.PanUpdated += OnPanUpdated;
@@ -187,17 +187,17 @@ namespace Credits.Controls
           {
             // While an end animation runs, the current total offset is stored. Later movement is
             // measured from it, so the card does not jump.
-            x = (float)e.TotalX;
+            panOffsetX = (float)e.TotalX;
             break;
           }
 
-          if (x != 0)
-            HandleTouch((float)e.TotalX - x);
+          if (panOffsetX != 0)
+            HandleTouch((float)e.TotalX - panOffsetX);
           else
             HandleTouch((float)e.TotalX);
           break;
         case GestureStatus.Completed:
-          x = 0;
+          panOffsetX = 0;
           HandleTouchEnd();
           break;
       }
@@ -208,8 +208,8 @@ namespace Credits.Controls
       cardDistance = 0;
     }
 
-    float x = 0;
-    public void HandleTouch(float diff_x)
+    float panOffsetX = 0;
+    public void HandleTouch(float diffX)
     {
       try
       {
@@ -218,12 +218,12 @@ namespace Credits.Controls
 
         if (topCard.IsVisible)
         {
-          topCard.TranslationX = diff_x;
+          topCard.TranslationX = diffX;
           // A drag of half the width gives 0.15 radians, about 8.6 degrees. A rightward tilt stops
           // at 0.3 radians.
-          var rot = (float)(CARD_ROTATION_ADJUSTER * Math.Min(diff_x / Width, 1));
-          topCard.Rotation = rot * DEGREES_TO_RADIANS;
-          cardDistance = diff_x;
+          var rot = (float)(CARD_ROTATION_ADJUSTER * Math.Min(diffX / Width, 1));
+          topCard.Rotation = rot * RADIANS_TO_DEGREES;
+          cardDistance = diffX;
         }
 
 

@@ -11,9 +11,9 @@ namespace Credits.Controls
 		private int _targetCardDistance = 50;
 		private uint _animationTime = 1000;
 		private float _cardDistance;
-		private float _x;
-		private float _start_X;
-		private float _lastDiff_x;
+		private float _panOffsetX;
+		private float _startX;
+		private float _lastDiffX;
 		private PanGestureRecognizer _panGesture;
 
 		public GameTutorialOverlay()
@@ -34,9 +34,9 @@ namespace Credits.Controls
 					HandleTouchStart((float)e.TotalX);
 					break;
 				case GestureStatus.Running:
-					if (_x != 0) 
+					if (_panOffsetX != 0) 
 					{
-						HandleTouch((float)(e.TotalX) + _x);
+						HandleTouch((float)(e.TotalX) + _panOffsetX);
 					}
 					else 
 					{
@@ -48,7 +48,7 @@ namespace Credits.Controls
 				case GestureStatus.Completed:
 					if (Device.RuntimePlatform == Device.iOS) 
 					{
-						_x = _lastDiff_x;
+						_panOffsetX = _lastDiffX;
 					}
 					break;
 			}
@@ -57,23 +57,23 @@ namespace Credits.Controls
 		public void HandleTouchStart(float x)
 		{
 			this._cardDistance = 0;
-			this._start_X = x;
+			this._startX = x;
 		}
 
-		public async void HandleTouch(float diff_x)
+		public async void HandleTouch(float diffX)
 		{
 			if (Device.RuntimePlatform == Device.iOS) 
 			{
-				_lastDiff_x = diff_x;
+				_lastDiffX = diffX;
 
-				TranslationX = _lastDiff_x;
-				_cardDistance = diff_x;
+				TranslationX = _lastDiffX;
+				_cardDistance = diffX;
 			}
 			else 
 			{
-				// Android path: diff_x is relative to the pan start, so subtracting _start_X adds
+				// Android path: diffX is relative to the pan start, so subtracting _startX adds
 				// the step since start onto TranslationX.
-				float additionalDiffX = diff_x - _start_X;
+				float additionalDiffX = diffX - _startX;
 				TranslationX = TranslationX + additionalDiffX;
 				_cardDistance += additionalDiffX;
 			}

@@ -59,8 +59,7 @@ namespace Credits.Controls
         /// </summary>
         private void OnItemTapCommand(object obj)
         {
-            var id = (int)obj;
-            ActiveItem = id;
+            ActiveItem = (int)obj;
         }
 
         /// <summary>

@@ -87,15 +87,15 @@ namespace Credits.Controls
         /// Tapping the selected pill again clears the selection back to Strings.None; any other tap
         /// replaces it.
         /// </summary>
-        private void OnSelectedCategoryCommand(string type)
+        private void OnSelectedCategoryCommand(string categoryName)
         {
-            if (SelectedCategoryItem == type)
+            if (SelectedCategoryItem == categoryName)
             {
                 SelectedCategoryItem = Strings.None;
             }
             else
             {
-                SelectedCategoryItem = type;
+                SelectedCategoryItem = categoryName;
             }
         }
 

@@ -198,7 +198,7 @@ namespace Credits.ViewModels
             // Without the key nothing is initialised and OfferModel stays null.
             if (!parameters.ContainsKey("OfferModel")) return;
             var offerModel = parameters.GetValue<PartnerModel>("OfferModel");
-            InitProduct(offerModel);
+            InitPartner(offerModel);
             InitSwitcher();
         }  
 
@@ -240,11 +240,11 @@ namespace Credits.ViewModels
             Device.OpenUri(new Uri(OfferModel.WebSite));
         }
 
-        private void InitProduct(Models.PartnerModel model)
+        private void InitPartner(Models.PartnerModel model)
         {
             Title = model.Title;
             OfferModel = model;
-            // Not awaited, so InitProduct returns at LoadingMap's first await and the map fills in
+            // Not awaited, so InitPartner returns at LoadingMap's first await and the map fills in
             // later. Exceptions from LoadingMap are not observed here.
             LoadingMap();
         }
@@ -257,9 +257,9 @@ namespace Credits.ViewModels
         {
             IsMapLoading = true;
             // Address parts are joined with single spaces: City, Address1, HouseNumber.
-            var resultOfferOrigin = await _locationService.GetLocationByStringAsync(OfferModel.Address.City + " " + OfferModel.Address.Address1 + " " + OfferModel.Address.HouseNumber);
-            Plugin.Geolocator.Abstractions.Position OfferPosition = resultOfferOrigin?.Result;
-            if (OfferPosition == null)
+            var offerLocationResult = await _locationService.GetLocationByStringAsync(OfferModel.Address.City + " " + OfferModel.Address.Address1 + " " + OfferModel.Address.HouseNumber);
+            Plugin.Geolocator.Abstractions.Position offerPosition = offerLocationResult?.Result;
+            if (offerPosition == null)
             {
                 MapOrganizationError = Strings.MapOrganizationError;
                 IsMapOrganizationError = true;
@@ -277,14 +277,14 @@ namespace Credits.ViewModels
                 ItemPosition.Add(new AddressPin()
                 {
                     Title = OfferModel.Title,
-                    Latitude = OfferPosition.Latitude,
-                    Longitude = OfferPosition.Longitude,
+                    Latitude = offerPosition.Latitude,
+                    Longitude = offerPosition.Longitude,
                 });
             }
 
-            var resultCurrentOrigin = await _locationService.GetCurrentLocationAsync();
-            Plugin.Geolocator.Abstractions.Position CurrentPosition = resultCurrentOrigin?.Result;
-            if (CurrentPosition == null)
+            var currentLocationResult = await _locationService.GetCurrentLocationAsync();
+            Plugin.Geolocator.Abstractions.Position currentPosition = currentLocationResult?.Result;
+            if (currentPosition == null)
             {
                 MapRouteError = Strings.CurrentLocationError;
                 IsMapRouteError = true;
@@ -296,8 +296,8 @@ namespace Credits.ViewModels
                 // Converts Geolocator positions to Xamarin.Forms.Maps positions for the route
                 // service.
                 var route = await _mapService.GetRouteAsync(
-                    new Position(CurrentPosition.Latitude, CurrentPosition.Longitude), 
-                    new Position(OfferPosition.Latitude, OfferPosition.Longitude), 
+                    new Position(currentPosition.Latitude, currentPosition.Longitude), 
+                    new Position(offerPosition.Latitude, offerPosition.Longitude), 
                     NavigationModeEnum.CarMode);
                 
                 if (route?.Result == null)
@@ -314,15 +314,15 @@ namespace Credits.ViewModels
                 RoutPins.Add(new AddressPin()
                 {
                     Title = "You Here",
-                    Latitude = CurrentPosition.Latitude,
-                    Longitude = CurrentPosition.Longitude
+                    Latitude = currentPosition.Latitude,
+                    Longitude = currentPosition.Longitude
                 });
 
                 RoutPins.Add(new AddressPin()
                 {
                     Title = OfferModel.Title,
-                    Latitude = OfferPosition.Latitude,
-                    Longitude = OfferPosition.Longitude
+                    Latitude = offerPosition.Latitude,
+                    Longitude = offerPosition.Longitude
                 });
             }
             IsMapLoading = false;

@@ -137,10 +137,10 @@ namespace Credits.ViewModels
 
         private async Task OnItemSelectedCommandAsync(object item)
         {
-            NavigationParameters navParamaters = new NavigationParameters();
+            NavigationParameters parameters = new NavigationParameters();
             // The key must match the one OfferDetailsViewModel reads in OnNavigatingTo.
-            navParamaters.Add("OfferModel", (PartnerModel)item);
-            await _navigationService.NavigateAsync("OfferDetailsView", navParamaters, false, true);
+            parameters.Add("OfferModel", (PartnerModel)item);
+            await _navigationService.NavigateAsync("OfferDetailsView", parameters, false, true);
         }
 
         private Task OnSwipedLeftCommandAsync(object param)
@@ -168,10 +168,10 @@ namespace Credits.ViewModels
 
         private async Task RefreshCardGamesState()
         {
-            var avalaible = await _cardManager.IsGamesAvailableAsync();
+            var isGamesAvailable = await _cardManager.IsGamesAvailableAsync();
             // Stored as the inverse, so IsGameOver is true exactly when games are unavailable.
-            LocalStorage.IsGameOver = !avalaible;
-            IsGamesAvailable = avalaible;
+            LocalStorage.IsGameOver = !isGamesAvailable;
+            IsGamesAvailable = isGamesAvailable;
         }
     }
 }

@@ -292,8 +292,8 @@ namespace Credits.ViewModels
                 return;
 
             // PartnersViewModel passes the selected partner under this same key.
-            PartnerModel validModel = parameters.GetValue<PartnerModel>("PartnerModel");
-            InitProduct(validModel);
+            PartnerModel partnerModel = parameters.GetValue<PartnerModel>("PartnerModel");
+            InitPartner(partnerModel);
             InitSwitcher();
         }
 
@@ -320,14 +320,14 @@ namespace Credits.ViewModels
         {
             // Geocodes "City,Address1,HouseNumber", for example "Town,Main Street,5", and uses the
             // first match to open the external map; with no match it says the address wasn't found.
-            var options = new List<Position>(await _geoCoder.GetPositionsForAddressAsync(PartnerModel.Address.City + "," + PartnerModel.Address.Address1 + "," + PartnerModel.Address.HouseNumber));
-            if (options.Count == 0)
+            var positions = new List<Position>(await _geoCoder.GetPositionsForAddressAsync(PartnerModel.Address.City + "," + PartnerModel.Address.Address1 + "," + PartnerModel.Address.HouseNumber));
+            if (positions.Count == 0)
             {
                 _userDialogService.Alert(Strings.MapOrganizationError, Strings.Alert, null);
                 return;
             }
 
-            await _mapCoordinateService.GoToMapByCoordinatsAsync(options.FirstOrDefault().Latitude.ToString(), options.FirstOrDefault().Longitude.ToString());
+            await _mapCoordinateService.GoToMapByCoordinatsAsync(positions.FirstOrDefault().Latitude.ToString(), positions.FirstOrDefault().Longitude.ToString());
         }
 
         private async Task OnCallCommandAsync()
@@ -345,7 +345,7 @@ namespace Credits.ViewModels
             Device.OpenUri(new Uri(PartnerModel.WebSite));
         }
 
-        private void InitProduct(PartnerModel model)
+        private void InitPartner(PartnerModel model)
         {
             Title = model.Title;
             PartnerModel = model;

@@ -367,7 +367,7 @@ namespace Credits.ViewModels
             {
                 // The balance request completes before the profile request starts, so the loading
                 // dialog covers both calls.
-                var resUserDetail = await _coinsManagerService.GetCoinBalance();
+                var balanceResult = await _coinsManagerService.GetCoinBalance();
 
                 var result = await _userService.GetUserProfileInfoAsync();
                 var user = result?.Result;
@@ -392,11 +392,11 @@ namespace Credits.ViewModels
 
                 // A successful response with null BalanceDetails leaves the balance unchanged.
                 // Only a failed response resets it to 0.
-                if (resUserDetail.IsSuccess)
+                if (balanceResult.IsSuccess)
                 {
-                    if (resUserDetail.Result.BalanceDetails != null)
+                    if (balanceResult.Result.BalanceDetails != null)
                     {
-                        CointBalance = resUserDetail.Result.BalanceDetails.Amount;
+                        CointBalance = balanceResult.Result.BalanceDetails.Amount;
                     }
                 }
                 else
@@ -427,7 +427,7 @@ namespace Credits.ViewModels
         /// </summary>
         private void OnStickerScanned(string barcode)
         {
-            string strQRCode = barcode;
+            string stickerCode = barcode;
 
             // Runs on the UI thread because it shows dialogs and navigates.
             Device.BeginInvokeOnMainThread(async () =>
@@ -436,14 +436,14 @@ namespace Credits.ViewModels
                 {
                     // Keeps only the text after the last '?', for example "x/s?ABC" becomes "ABC".
                     // With no '?', LastIndexOf returns -1, so the whole string is kept.
-                    strQRCode = strQRCode.Substring(strQRCode.LastIndexOf('?') + 1);
+                    stickerCode = stickerCode.Substring(stickerCode.LastIndexOf('?') + 1);
 
                     AOResult response;
                     // The loading dialog is disposed before any alert, so the alert is not shown
                     // underneath it.
                     using (_userDialogs.Loading())
                     {
-                        response = await _stickerService.MarkStickerAsScannedAsync(strQRCode, BarcodeText);
+                        response = await _stickerService.MarkStickerAsScannedAsync(stickerCode, BarcodeText);
                     }
                     if (response.IsSuccess)
                     {

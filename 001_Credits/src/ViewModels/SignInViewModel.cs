@@ -116,15 +116,15 @@ namespace Credits.ViewModels
         /// </summary>
         private async Task OnFirstSignInCommandAsync()
         {
-            var fullname = await _localStorage.GetObjectAsync<string>("FullName");
-            if (fullname != null)
+            var fullName = await _localStorage.GetObjectAsync<string>("FullName");
+            if (fullName != null)
             {
-                var _fullname = fullname.Split(' ');
+                var nameParts = fullName.Split(' ');
 
                 var user = new UserModel()
                 {
-                    FirstName = _fullname.FirstOrDefault(),
-                    LastName = _fullname.Count() > 1 ? string.Join(" ", _fullname, 1, _fullname.Count() - 1) : string.Empty,
+                    FirstName = nameParts.FirstOrDefault(),
+                    LastName = nameParts.Count() > 1 ? string.Join(" ", nameParts, 1, nameParts.Count() - 1) : string.Empty,
                     HouseNumber = "#",
                     Address = "#",
                     ZipCode = "0000XX",

@@ -120,9 +120,9 @@ namespace Credits.ViewModels
 
             using (_userDialogs.Loading())
             {
-                var loginResult = await _accountService.CreateNewUserAsync(FirstName, Email, Password);
+                var signUpResult = await _accountService.CreateNewUserAsync(FirstName, Email, Password);
 
-                if (!loginResult.IsSuccess)
+                if (!signUpResult.IsSuccess)
                 {
                     // Any creation failure is shown as "user was not found", whatever the actual
                     // cause.
@@ -130,13 +130,13 @@ namespace Credits.ViewModels
                 }
                 else
                 {
-                    var cardnumber = loginResult.Result.User.CardNumber;
-                    var activationCode = loginResult.Result.ActivationCode;
+                    var cardNumber = signUpResult.Result.User.CardNumber;
+                    var activationCode = signUpResult.Result.ActivationCode;
                     // Waits a fixed 15 seconds, with the loading dialog still showing, before
                     // activating the card with the code returned by account creation.
                     await Task.Delay(15000);
 
-                    var response = await _accountService.CardActivationAsync(cardnumber, activationCode);
+                    var response = await _accountService.CardActivationAsync(cardNumber, activationCode);
 
                     if (response.IsSuccess)
                     {
@@ -155,12 +155,12 @@ namespace Credits.ViewModels
                         _userDialogs.Alert(
                             string.Format(
                                 Strings.YouHaveSuccessfullyApplied, Email), null, null);
-                        NavigationParameters parametrs = new NavigationParameters();
-                        parametrs.Add("Email", Email);
+                        NavigationParameters parameters = new NavigationParameters();
+                        parameters.Add("Email", Email);
 
                         // The absolute path resets the navigation stack. The email is passed so
                         // the sign-in screen can fill it in.
-                        await _navigationService.NavigateAsync("/SignInView", parametrs, null, true);
+                        await _navigationService.NavigateAsync("/SignInView", parameters, null, true);
                     }
                     else
                     {

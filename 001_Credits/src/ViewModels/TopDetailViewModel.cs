@@ -117,8 +117,8 @@ namespace Credits.ViewModels
             if (!parameters.ContainsKey("CellModel"))
                 return;
 
-            TopProductModel validModel = parameters.GetValue<TopProductModel>("CellModel");
-            InitProduct(validModel);
+            TopProductModel productModel = parameters.GetValue<TopProductModel>("CellModel");
+            InitProduct(productModel);
         }
 
 

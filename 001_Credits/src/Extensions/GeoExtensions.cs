@@ -1,7 +1,6 @@
 using System;
-using Xamarin.Forms.Maps;
 
-namespace Credits.Framework.Extentions
+namespace Credits.Extensions
 {
     public static class GeoExtensions
     {
@@ -24,21 +23,6 @@ namespace Credits.Framework.Extentions
                 default:
                     return miles;
             }
-        }
-
-        /// <summary>
-        /// Bearing in degrees (0 = north, clockwise) of this position as seen from origin.
-        /// </summary>
-        public static double BearingFrom(this Position position, Position origin)
-        {
-            var lat1 = ToRadians(origin.Latitude);
-            var lat2 = ToRadians(position.Latitude);
-            var dLon = ToRadians(position.Longitude - origin.Longitude);
-
-            var y = Math.Sin(dLon) * Math.Cos(lat2);
-            var x = Math.Cos(lat1) * Math.Sin(lat2) - Math.Sin(lat1) * Math.Cos(lat2) * Math.Cos(dLon);
-
-            return (Math.Atan2(y, x) * 180 / Math.PI + 360) % 360;
         }
 
         private static double ToRadians(double degrees)
