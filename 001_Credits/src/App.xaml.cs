@@ -93,11 +93,11 @@ namespace Credits
 		{
 			InitializeComponent();
 
-			var acountService = Container.Resolve<IAccountService>();
+			var accountService = Container.Resolve<IAccountService>();
 
 			// The leading "/" makes both routes absolute, so the navigation stack is reset and
 			// there is no back step to the placeholder page.
-			if (await acountService.IsAuthorizedAsync())
+			if (await accountService.IsAuthorizedAsync())
 			{
 				// "Nav" is the NavigationPage registered in RegisterTypes, so RootView is shown
 				// inside it.

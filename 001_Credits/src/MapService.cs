@@ -16,13 +16,13 @@ namespace Credits
     public class MapService : IMapService
     {
         #region Properties
-        private IUserDialogs _userDilog;
+        private IUserDialogs _userDialogs;
 
         static readonly string GoogleRouteUrl = "maps/api/directions/json?origin={0}&destination={1}&{2}key={3}";
 
         static readonly string GoogleApiKey = "<GOOGLE_API_KEY>";
 
-        public ObservableCollection<DuractionModel> Steps { get; set; } = new ObservableCollection<DuractionModel>();
+        public ObservableCollection<RouteStepModel> Steps { get; set; } = new ObservableCollection<RouteStepModel>();
 
         public List<Position> RouteCoordinates { get; set; } = new List<Position>();
         #endregion
@@ -31,7 +31,7 @@ namespace Credits
 
         public MapService(IUserDialogs userDialogs)
         {
-            _userDilog = userDialogs;
+            _userDialogs = userDialogs;
         }
         #endregion
 
@@ -53,14 +53,12 @@ namespace Credits
                 using HttpResponseMessage response = await client.GetAsync(requestUrl);
                 response.EnsureSuccessStatusCode();
 
-                var strResult = await response.Content.ReadAsStringAsync();
-
                 var result = JsonConvert.DeserializeObject<RouteModel>(await response.Content.ReadAsStringAsync());
 
                 if (result.status != "ZERO_RESULTS")
                 {
                     var steps = result.Routes[0].legs[0].steps;
-                    Steps = ConvertStepsToListOfDuractionModel(steps);
+                    Steps = ConvertStepsToListOfRouteStepModel(steps);
                     if (result != null)
                     {
                         RouteCoordinates = DecodePolyline(result.Routes[0].OverviewPolyline.Points);
@@ -68,7 +66,7 @@ namespace Credits
                 }
                 else
                 {
-                    Steps = new ObservableCollection<DuractionModel>();
+                    Steps = new ObservableCollection<RouteStepModel>();
                     RouteCoordinates = new List<Position>();
                 }
 
@@ -98,14 +96,14 @@ namespace Credits
             }
         }
 
-        private ObservableCollection<DuractionModel> ConvertStepsToListOfDuractionModel(IList<Step> steps)
+        private ObservableCollection<RouteStepModel> ConvertStepsToListOfRouteStepModel(IList<Step> steps)
         {
-            var list = new ObservableCollection<DuractionModel>();
+            var list = new ObservableCollection<RouteStepModel>();
 
             foreach (var model in steps)
             {
-                var value = new DuractionModel();
-                value.Duraction = model.html_instructions.StripHTML();
+                var value = new RouteStepModel();
+                value.Instructions = model.html_instructions.StripHTML();
                 value.Distance = model.distance.text;
                 value.Duration = model.duration.text;
                 list.Add(value);

@@ -19,24 +19,24 @@ namespace Credits.Services
             _localStorage = localStorage;
         }
 
-        protected async Task<T> GetAsync<T>(string resource, Dictionary<string, string> additioalHeaders = null)
+        protected async Task<T> GetAsync<T>(string resource, Dictionary<string, string> additionalHeaders = null)
         {
-            return await _restService.GetAsync<T>(resource, await AddAuthorizationAsync(additioalHeaders));
+            return await _restService.GetAsync<T>(resource, await AddAuthorizationAsync(additionalHeaders));
         }
 
-        protected async Task<T> PutAsync<T>(string resource, object requestBody, Dictionary<string, string> additioalHeaders = null)
+        protected async Task<T> PutAsync<T>(string resource, object requestBody, Dictionary<string, string> additionalHeaders = null)
         {
-            return await _restService.PutAsync<T>(resource, requestBody, await AddAuthorizationAsync(additioalHeaders));
+            return await _restService.PutAsync<T>(resource, requestBody, await AddAuthorizationAsync(additionalHeaders));
         }
 
-        protected async Task<T> PostAsync<T>(string resource, object requestBody, Dictionary<string, string> additioalHeaders = null)
+        protected async Task<T> PostAsync<T>(string resource, object requestBody, Dictionary<string, string> additionalHeaders = null)
         {
-            return await _restService.PostAsync<T>(resource, requestBody, await AddAuthorizationAsync(additioalHeaders));
+            return await _restService.PostAsync<T>(resource, requestBody, await AddAuthorizationAsync(additionalHeaders));
         }
 
-        private async Task<Dictionary<string, string>> AddAuthorizationAsync(Dictionary<string, string> additioalHeaders)
+        private async Task<Dictionary<string, string>> AddAuthorizationAsync(Dictionary<string, string> additionalHeaders)
         {
-            var headers = additioalHeaders == null ? new Dictionary<string, string>() : new Dictionary<string, string>(additioalHeaders);
+            var headers = additionalHeaders == null ? new Dictionary<string, string>() : new Dictionary<string, string>(additionalHeaders);
             var token = await _localStorage.GetObjectAsync<AuthorizationTokenModel>(Constants.StorageKeys.AUTH_TOKEN);
             if (token?.Token != null) headers["Authorization"] = "Bearer " + token.Token;
             return headers;

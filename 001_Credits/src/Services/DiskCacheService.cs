@@ -18,7 +18,7 @@ namespace Credits.Services
             _jsonService = jsonService;
         }
 
-        public async Task<T> GetAsync<T>(string key, Func<Task<T>> valFunc, TimeSpan experation)
+        public async Task<T> GetAsync<T>(string key, Func<Task<T>> valFunc, TimeSpan expiration)
         {
             try
             {
@@ -28,7 +28,7 @@ namespace Credits.Services
             catch (KeyNotFoundException)
             {
                 var value = await valFunc();
-                await BlobCache.LocalMachine.Insert(key, Encoding.UTF8.GetBytes(_jsonService.SerializeObject(value)), DateTimeOffset.Now + experation);
+                await BlobCache.LocalMachine.Insert(key, Encoding.UTF8.GetBytes(_jsonService.SerializeObject(value)), DateTimeOffset.Now + expiration);
                 return value;
             }
         }

@@ -15,8 +15,8 @@ namespace Credits.Services
         /// </summary> 
         /// <typeparam name="T">Returning object type</typeparam>
         /// <param name="key">Unique key</param>
-        /// <param name="experation">Period when cach value will be removed (will think that data is old) and retrive new data</param>
+        /// <param name="expiration">Period when cach value will be removed (will think that data is old) and retrive new data</param>
         /// <param name="valFunc">Function tru obtain new value</param>
-        Task<T> GetAsync<T>(string key, Func<Task<T>> valFunc, TimeSpan experation);
+        Task<T> GetAsync<T>(string key, Func<Task<T>> valFunc, TimeSpan expiration);
     }
 }

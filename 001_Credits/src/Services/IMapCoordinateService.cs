@@ -10,6 +10,6 @@ namespace Credits.Services
         /// <summary>
         /// Coordinates are passed as strings, so callers must format them in an invariant culture.
         /// </summary>
-        Task<AOResult> GoToMapByCoordinatsAsync(string lattitude, string longtittude);
+        Task<AOResult> GoToMapByCoordinatesAsync(string latitude, string longitude);
     }
 }

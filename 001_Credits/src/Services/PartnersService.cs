@@ -33,26 +33,23 @@ namespace Credits.Services
                 string url = "Partners/getAllPartnersNearby?lattitude={0}&longtitude={1}";
                 // The location result's success is not checked; if no position is available,
                 // reading it throws and the method returns an error.
-                AOResult<Position> loc = await _locationService.GetCurrentLocationAsync();
+                AOResult<Position> location = await _locationService.GetCurrentLocationAsync();
 
                 // Coordinates are formatted with en-US so the decimal separator is always a dot;
                 // under a comma culture 52.37 would become "52,37" and break the query string.
-                string s_latt = Convert.ToString(loc.Result.Latitude, new CultureInfo("en-US"));
-                string s_long = Convert.ToString(loc.Result.Longitude, new CultureInfo("en-US"));
+                string latitude = Convert.ToString(location.Result.Latitude, new CultureInfo("en-US"));
+                string longitude = Convert.ToString(location.Result.Longitude, new CultureInfo("en-US"));
 
                 // The misspelled parameter names are kept as they are because they are what this
                 // request sends.
-                url = string.Format(url, s_latt, s_long);
+                url = string.Format(url, latitude, longitude);
 
                 var response = await _restService.GetAsync<ServerResponse<IList<PartnerModel>>>(url, null);
 
                 // The server response's own status decides; a failure answer is a failure result.
-                AOResult<IList<PartnerModel>> response1 = new AOResult<IList<PartnerModel>>();
-                if (response.IsSuccess) response1.SetSuccess(response.Result);
-
-                if (response1.IsSuccess)
+                if (response.IsSuccess)
                 {
-                    res.SetSuccess(response1.Result);
+                    res.SetSuccess(response.Result);
                 }
                 else res.SetFailure();
             }
@@ -74,21 +71,18 @@ namespace Credits.Services
             try
             {
                 string url = "Partners/getAllPartnersByCategoryNearby?lattitude={0}&longtitude={1}&categoryId={2}";
-                AOResult<Position> loc = await _locationService.GetCurrentLocationAsync();
+                AOResult<Position> location = await _locationService.GetCurrentLocationAsync();
 
-                string s_latt = Convert.ToString(loc.Result.Latitude, new CultureInfo("en-US"));
-                string s_long = Convert.ToString(loc.Result.Longitude, new CultureInfo("en-US"));
+                string latitude = Convert.ToString(location.Result.Latitude, new CultureInfo("en-US"));
+                string longitude = Convert.ToString(location.Result.Longitude, new CultureInfo("en-US"));
 
-                url = string.Format(url, s_latt, s_long, categoryId);
+                url = string.Format(url, latitude, longitude, categoryId);
 
                 var response = await _restService.GetAsync<ServerResponse<IList<PartnerModel>>>(url, null);
 
-                AOResult<IList<PartnerModel>> response1 = new AOResult<IList<PartnerModel>>();
-                if (response.IsSuccess) response1.SetSuccess(response.Result);
-
-                if (response1.IsSuccess)
+                if (response.IsSuccess)
                 {
-                    res.SetSuccess(response1.Result);
+                    res.SetSuccess(response.Result);
                 }
                 else res.SetFailure();
             }

@@ -24,60 +24,60 @@ namespace Credits.Services
             _diskCacheService = diskCacheService;
         }
 
-        public Task<T> GetAsync<T>(string resource, Dictionary<string, string> additioalHeaders = null)
+        public Task<T> GetAsync<T>(string resource, Dictionary<string, string> additionalHeaders = null)
         {
-            return SendAsync<T>(HttpMethod.Get, resource, null, additioalHeaders);
+            return SendAsync<T>(HttpMethod.Get, resource, null, additionalHeaders);
         }
 
-        public Task<T> PutAsync<T>(string resource, object requestBody, Dictionary<string, string> additioalHeaders = null)
+        public Task<T> PutAsync<T>(string resource, object requestBody, Dictionary<string, string> additionalHeaders = null)
         {
-            return SendAsync<T>(HttpMethod.Put, resource, requestBody, additioalHeaders);
+            return SendAsync<T>(HttpMethod.Put, resource, requestBody, additionalHeaders);
         }
 
-        public Task<T> DeleteAsync<T>(string resource, Dictionary<string, string> additioalHeaders = null)
+        public Task<T> DeleteAsync<T>(string resource, Dictionary<string, string> additionalHeaders = null)
         {
-            return SendAsync<T>(HttpMethod.Delete, resource, null, additioalHeaders);
+            return SendAsync<T>(HttpMethod.Delete, resource, null, additionalHeaders);
         }
 
-        public Task<T> DeleteAsync<T>(string resource, object requestBody, Dictionary<string, string> additioalHeaders = null)
+        public Task<T> DeleteAsync<T>(string resource, object requestBody, Dictionary<string, string> additionalHeaders = null)
         {
-            return SendAsync<T>(HttpMethod.Delete, resource, requestBody, additioalHeaders);
+            return SendAsync<T>(HttpMethod.Delete, resource, requestBody, additionalHeaders);
         }
 
-        public Task<T> PostAsync<T>(string resource, object requestBody, Dictionary<string, string> additioalHeaders = null)
+        public Task<T> PostAsync<T>(string resource, object requestBody, Dictionary<string, string> additionalHeaders = null)
         {
-            return SendAsync<T>(HttpMethod.Post, resource, requestBody, additioalHeaders);
+            return SendAsync<T>(HttpMethod.Post, resource, requestBody, additionalHeaders);
         }
 
         /// <summary>
         /// GET answered from the cache (memory or disk) until it is older than the expiration.
         /// </summary>
-        public async Task<T> GetAsyncWithCashe<T>(string resource, TimeSpan experation, EStorageType storageType, Dictionary<string, string> additioalHeaders = null)
+        public async Task<T> GetAsyncWithCache<T>(string resource, TimeSpan expiration, EStorageType storageType, Dictionary<string, string> additionalHeaders = null)
         {
             if (storageType == EStorageType.Disk)
             {
-                return await _diskCacheService.GetAsync(resource, () => GetAsync<T>(resource, additioalHeaders), experation);
+                return await _diskCacheService.GetAsync(resource, () => GetAsync<T>(resource, additionalHeaders), expiration);
             }
 
             lock (_memoryCache)
             {
                 if (_memoryCache.TryGetValue(resource, out var cached) && cached.Item1 > DateTimeOffset.Now) return (T)cached.Item2;
             }
-            var value = await GetAsync<T>(resource, additioalHeaders);
-            lock (_memoryCache) _memoryCache[resource] = Tuple.Create(DateTimeOffset.Now + experation, (object)value);
+            var value = await GetAsync<T>(resource, additionalHeaders);
+            lock (_memoryCache) _memoryCache[resource] = Tuple.Create(DateTimeOffset.Now + expiration, (object)value);
             return value;
         }
 
-        private async Task<T> SendAsync<T>(HttpMethod method, string resource, object requestBody, Dictionary<string, string> additioalHeaders)
+        private async Task<T> SendAsync<T>(HttpMethod method, string resource, object requestBody, Dictionary<string, string> additionalHeaders)
         {
             var request = new HttpRequestMessage(method, Constants.EVVIMEX_BASE_URL + resource);
             if (requestBody != null)
             {
                 request.Content = new StringContent(_jsonService.SerializeObject(requestBody), Encoding.UTF8, "application/json");
             }
-            if (additioalHeaders != null)
+            if (additionalHeaders != null)
             {
-                foreach (var header in additioalHeaders) request.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                foreach (var header in additionalHeaders) request.Headers.TryAddWithoutValidation(header.Key, header.Value);
             }
 
             var response = await _httpClient.SendAsync(request);

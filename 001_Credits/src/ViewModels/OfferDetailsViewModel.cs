@@ -220,7 +220,7 @@ namespace Credits.ViewModels
                 _userDialogService.Alert(Strings.MapOrganizationError, Strings.Alert, null);
                 return;
             }
-            await _mapCoordinateService.GoToMapByCoordinatsAsync(positions.FirstOrDefault().Latitude.ToString(), positions.FirstOrDefault().Longitude.ToString());
+            await _mapCoordinateService.GoToMapByCoordinatesAsync(positions.FirstOrDefault().Latitude.ToString(), positions.FirstOrDefault().Longitude.ToString());
         }
 
         private async Task OnCallCommandAsync()

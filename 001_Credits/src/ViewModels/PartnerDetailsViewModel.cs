@@ -327,7 +327,7 @@ namespace Credits.ViewModels
                 return;
             }
 
-            await _mapCoordinateService.GoToMapByCoordinatsAsync(positions.FirstOrDefault().Latitude.ToString(), positions.FirstOrDefault().Longitude.ToString());
+            await _mapCoordinateService.GoToMapByCoordinatesAsync(positions.FirstOrDefault().Latitude.ToString(), positions.FirstOrDefault().Longitude.ToString());
         }
 
         private async Task OnCallCommandAsync()

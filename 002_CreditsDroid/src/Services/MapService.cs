@@ -19,7 +19,7 @@ namespace Credits.Droid.Services
 		/// Both strings go into the geo: URI as given, so they need '.' decimals whatever the
 		/// current culture.
 		/// </summary>
-		public async Task<AOResult> GoToMapByCoordinatsAsync(string lattitude, string longtittude)
+		public async Task<AOResult> GoToMapByCoordinatesAsync(string latitude, string longitude)
 		{
 			var aoResult = new AOResult();
 			try
@@ -28,12 +28,12 @@ namespace Credits.Droid.Services
 				// returned in the result.
 				var activity = Forms.Context as MainActivity;
 				Intent callIntent = new Intent();
-				callIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("geo:" + lattitude + "," + longtittude));
+				callIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("geo:" + latitude + "," + longitude));
 				activity.StartActivity(callIntent);
 			}
 			catch (Exception ex)
 			{
-				aoResult.SetError(nameof(GoToMapByCoordinatsAsync), ex.Message, ex);
+				aoResult.SetError(nameof(GoToMapByCoordinatesAsync), ex.Message, ex);
 			}
 
 			return aoResult;

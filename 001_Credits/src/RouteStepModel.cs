@@ -1,8 +1,8 @@
 namespace Credits
 {
-    public class DuractionModel
+    public class RouteStepModel
     {
-        public string Duraction {get;set;}
+        public string Instructions {get;set;}
         public string Distance { get; set; }
         public string Duration { get; set; }
     }
