@@ -260,7 +260,7 @@ namespace Credits.Tests
                     OpenTab<PartnersView>(app, 2);
                     app.WaitUntil(() => app.All<Label>(l => l.Text == Strings.NoResults).Count == 1, "no results");
                     restore();
-                    app.Tap(Strings.TapRerfesh);
+                    app.Tap(Strings.TapRefresh);
                     app.WaitUntil(() => Titles(app).SequenceEqual(AllPartners), "the partners");
                 }
             }

@@ -222,7 +222,7 @@ namespace Credits.Tests
                 app.WaitUntil(() => Alerts(app, Strings.NotAllFieldsFilled) == 3, "the empty-field alerts");
                 Fill("Card lost", "anna@mail", "Hello");
                 Fill("Card lost", "anna mail.example", "Hello");
-                app.WaitUntil(() => Alerts(app, Strings.IvalidEmail) == 2, "the invalid e-mail alerts");
+                app.WaitUntil(() => Alerts(app, Strings.InvalidEmail) == 2, "the invalid e-mail alerts");
                 Assert.IsType<ContactSupportView>(app.Page);
                 Assert.Empty(Api(HttpMethod.Get, "Support/messages", account));
             }

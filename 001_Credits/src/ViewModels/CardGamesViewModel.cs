@@ -65,11 +65,11 @@ namespace Credits.ViewModels
             set { SetProperty(ref _NextCard, value); }
         }
 
-        private bool _IsNextCardsElement = true;
+        private bool _IsNextCard = true;
         public bool IsNextCard
         {
-            get { return _IsNextCardsElement; }
-            set { SetProperty(ref _IsNextCardsElement, value); }
+            get { return _IsNextCard; }
+            set { SetProperty(ref _IsNextCard, value); }
         }
 
         private bool _IsNeedGameTutorial = true;

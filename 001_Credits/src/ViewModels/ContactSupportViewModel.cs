@@ -34,11 +34,11 @@ namespace Credits.ViewModels
 
         #region Properties
 
-        private string _TitleMassege;
-        public string TitleMassege
+        private string _TitleMessage;
+        public string TitleMessage
         {
-            get { return _TitleMassege; }
-            set { SetProperty(ref _TitleMassege, value); }
+            get { return _TitleMessage; }
+            set { SetProperty(ref _TitleMessage, value); }
         }
 
         private string _UserEmail;
@@ -71,7 +71,7 @@ namespace Credits.ViewModels
 
         #endregion
 
-        #region CommandHundlers
+        #region Command Handlers
 
         private async void OnBackCommand()
         {
@@ -81,7 +81,7 @@ namespace Credits.ViewModels
         private async void OnSendMessageCommand()
         {
             if (string.IsNullOrEmpty(UserEmail) || 
-                string.IsNullOrEmpty(TitleMassege) ||
+                string.IsNullOrEmpty(TitleMessage) ||
                 string.IsNullOrEmpty(DescriptionMessage))
             {
                 await _userDialog.AlertAsync(Strings.NotAllFieldsFilled, Strings.Sorry, Strings.OK);
@@ -93,7 +93,7 @@ namespace Credits.ViewModels
             {              
                 using (_userDialog.Loading())
                 {
-                    await _contactSupportService.SendMessageAsync(UserEmail, TitleMassege, DescriptionMessage);
+                    await _contactSupportService.SendMessageAsync(UserEmail, TitleMessage, DescriptionMessage);
                 }
 
 				await _userDialog.AlertAsync(Strings.EmailSend, null, Strings.OK);
@@ -101,7 +101,7 @@ namespace Credits.ViewModels
             }
 			else
 			{
-				await _userDialog.AlertAsync(Strings.IvalidEmail, Strings.Sorry, Strings.OK);
+				await _userDialog.AlertAsync(Strings.InvalidEmail, Strings.Sorry, Strings.OK);
 			}
         }
 

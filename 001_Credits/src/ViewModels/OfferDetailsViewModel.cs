@@ -38,11 +38,11 @@ namespace Credits.ViewModels
         /// <summary>
         /// Filled only when a route is found: the current position first, then the partner.
         /// </summary>
-        private ObservableRangeCollection<AddressPin> _RoutPins = new ObservableRangeCollection<AddressPin>();
-        public ObservableRangeCollection<AddressPin> RoutPins
+        private ObservableRangeCollection<AddressPin> _RoutePins = new ObservableRangeCollection<AddressPin>();
+        public ObservableRangeCollection<AddressPin> RoutePins
         {
-            get => _RoutPins;
-            set => SetProperty(ref _RoutPins, value);
+            get => _RoutePins;
+            set => SetProperty(ref _RoutePins, value);
         }
 
         private List<Position> _RouteCoordinates;
@@ -311,14 +311,14 @@ namespace Credits.ViewModels
                 // The route is assigned before its pins are added.
                 RouteCoordinates = route.Result;
 
-                RoutPins.Add(new AddressPin()
+                RoutePins.Add(new AddressPin()
                 {
                     Title = "You Here",
                     Latitude = currentPosition.Latitude,
                     Longitude = currentPosition.Longitude
                 });
 
-                RoutPins.Add(new AddressPin()
+                RoutePins.Add(new AddressPin()
                 {
                     Title = OfferModel.Title,
                     Latitude = offerPosition.Latitude,

@@ -40,7 +40,7 @@ namespace Credits.ViewModels
         /// Route pins are filled only when a route is found: the current position first, then the
         /// partner.
         /// </summary>
-        private ObservableRangeCollection<AddressPin> _RoutPins = new ObservableRangeCollection<AddressPin>();
+        private ObservableRangeCollection<AddressPin> _RoutePins = new ObservableRangeCollection<AddressPin>();
         /// <summary>
         /// Holds a single pin for the partner's own location.
         /// </summary>
@@ -88,15 +88,15 @@ namespace Credits.ViewModels
         #endregion
 
         #region Public Properties
-        public ObservableRangeCollection<AddressPin> RoutPins
+        public ObservableRangeCollection<AddressPin> RoutePins
         {
             get
             {
-                return _RoutPins;
+                return _RoutePins;
             }
             set
             {
-                SetProperty(ref _RoutPins, value);
+                SetProperty(ref _RoutePins, value);
             }
         }
         public List<Position> RouteCoordinates
@@ -277,7 +277,7 @@ namespace Credits.ViewModels
         }
         #endregion
 
-        #region Override Metods
+        #region Override Methods
         public void OnNavigatedFrom(NavigationParameters parameters)
         {
         }
@@ -403,13 +403,13 @@ namespace Credits.ViewModels
                     // Pins are added only together with the route coordinates, so route pins
                     // appear only when a route line exists.
                     RouteCoordinates = routesCoordinates;
-                    RoutPins.Add(new AddressPin()
+                    RoutePins.Add(new AddressPin()
                     {
                         Title = Strings.YouHere,
                         Latitude = currentLocation.Latitude,
                         Longitude = currentLocation.Longitude
                     });
-                    RoutPins.Add(new AddressPin()
+                    RoutePins.Add(new AddressPin()
                     {
                         Title = PartnerModel.Title,
                         Latitude = organizationLocation.Latitude,

@@ -46,8 +46,8 @@ namespace Credits.ViewModels {
 		private bool _IsGamesAvailable;
 		public bool IsGamesAvailable { get { return _IsGamesAvailable; } set { SetProperty(ref _IsGamesAvailable, value); } }
 
-		private bool _IsPhotoChoosed;
-		public bool IsPhotoChoosed { get { return _IsPhotoChoosed; } set { SetProperty(ref _IsPhotoChoosed, value); } }
+		private bool _IsPhotoChosen;
+		public bool IsPhotoChosen { get { return _IsPhotoChosen; } set { SetProperty(ref _IsPhotoChosen, value); } }
 
 		private bool _IsVisibleSharing;
 		public bool IsVisibleSharing { get { return _IsVisibleSharing; } set { SetProperty(ref _IsVisibleSharing, value); } }
@@ -188,7 +188,7 @@ namespace Credits.ViewModels {
 			byte[] photoByteArray = await _photoService.ChoosePhotoAsync(640, 640);
 			if (photoByteArray != null) {
 				PhotoDate = DateTime.Now.ToString("dd MMMM HH:mm");
-				IsPhotoChoosed = true;
+				IsPhotoChosen = true;
 
 				await SendPhotoToServerAsync(photoByteArray);
 			}
@@ -213,7 +213,7 @@ namespace Credits.ViewModels {
 	                            _imageURL = _imageURL.Replace("wwwroot/", string.Empty);
 
 	                            ImageSource = ImageSource.FromUri(new Uri(_imageURL));
-	                            IsPhotoChoosed = true;
+	                            IsPhotoChosen = true;
 	                            IsVisibleSharing = true;
 
 	                            UserDialogs.Instance.Toast(Resources.Strings.Strings.Success);
@@ -222,7 +222,7 @@ namespace Credits.ViewModels {
 	                    }
 
 	                    ImageSource = null;
-	                    IsPhotoChoosed = false;
+	                    IsPhotoChosen = false;
 	                    IsVisibleSharing = false;
 
 	                    UserDialogs.Instance.Toast(Resources.Strings.Strings.Failed);
@@ -235,7 +235,7 @@ namespace Credits.ViewModels {
 	        catch (Exception)
 	        {
 	            ImageSource = null;
-	            IsPhotoChoosed = false;
+	            IsPhotoChosen = false;
 	            IsVisibleSharing = false;
 
 	            UserDialogs.Instance.Toast(Resources.Strings.Strings.Failed);

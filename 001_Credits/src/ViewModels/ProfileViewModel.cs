@@ -123,11 +123,11 @@ namespace Credits.ViewModels
             set { SetProperty(ref _GenderImageSource, value); }
         }
 
-        private double _CointBalance;
-        public double CointBalance
+        private double _CoinBalance;
+        public double CoinBalance
         {
-            get { return _CointBalance; }
-            set { SetProperty(ref _CointBalance, value); }
+            get { return _CoinBalance; }
+            set { SetProperty(ref _CoinBalance, value); }
         }
 
         public ProfileViewModel(
@@ -396,12 +396,12 @@ namespace Credits.ViewModels
                 {
                     if (balanceResult.Result.BalanceDetails != null)
                     {
-                        CointBalance = balanceResult.Result.BalanceDetails.Amount;
+                        CoinBalance = balanceResult.Result.BalanceDetails.Amount;
                     }
                 }
                 else
                 {
-                    CointBalance = 0;
+                    CoinBalance = 0;
                 }
             }
         }

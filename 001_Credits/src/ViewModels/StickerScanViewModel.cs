@@ -52,7 +52,7 @@ namespace Credits.ViewModels
 
     #endregion Public Properties
 
-    #region Overrided Methods
+    #region Overridden Methods
 
     public override void OnAppearing()
     {
@@ -62,7 +62,7 @@ namespace Credits.ViewModels
       ScanStatus = EScanStatus.Scan;
     }
 
-    #endregion Overrided Methods
+    #endregion Overridden Methods
 
     #region Private Methods
 

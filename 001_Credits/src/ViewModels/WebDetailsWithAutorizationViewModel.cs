@@ -34,11 +34,11 @@ namespace Credits.ViewModels
 			set { SetProperty(ref _Url, value); }
 		}
 
-		private string _Username;
+		private string _UserName;
 		public string UserName
 		{
-			get { return _Username; }
-			set { SetProperty(ref _Username, value); }
+			get { return _UserName; }
+			set { SetProperty(ref _UserName, value); }
 		}
 
 		private string _Password;
