@@ -36,23 +36,18 @@ namespace Credits.Droid.CustomRenderers
 		{
 			_map = googleMap;
 			_mapReady.TrySetResult(true);
-
-			var polilinee = new PolylineOptions();
-
-			polilinee.InvokeColor(0x66FF0000);
 		}
 
 		protected override void OnElementChanged(Xamarin.Forms.Platform.Android.ElementChangedEventArgs<Map> e)
 		{
 			base.OnElementChanged(e);
-			var oldMap = e.OldElement as CustomMap;
 			if (e.NewElement != null)
 			{
 				_formsMap = (CustomMap)e.NewElement;
 				_routeCoordinates = _formsMap?.RouteCoordinates;
-				// GetMapAsync returns at once; DrawRout below waits for OnMapReady to set _map.
+				// GetMapAsync returns at once; DrawRoute below waits for OnMapReady to set _map.
 				Control.GetMapAsync(this);
-				DrawRout();
+				DrawRoute();
 			}
 		}
 
@@ -68,7 +63,7 @@ namespace Credits.Droid.CustomRenderers
 			// redrawn.
 			if (e.PropertyName.Equals("RouteCoordinates"))
 			{
-				DrawRout();
+				DrawRoute();
 			}
 		}
 
@@ -76,7 +71,7 @@ namespace Credits.Droid.CustomRenderers
 		/// Redraws the route, adds a marker per pin, and fits the camera. Being async void, its
 		/// exceptions are not seen by callers.
 		/// </summary>
-		private async void DrawRout()
+		private async void DrawRoute()
 		{
 			// Drops the previous line and markers so redraws don't stack.
 			if (_polylineFinal != null)
@@ -120,14 +115,14 @@ namespace Credits.Droid.CustomRenderers
 			{
 				foreach (var pin in _formsMap.Pins)
 				{
-					MarkerOptions markerOpt1 = new MarkerOptions();
-					markerOpt1.SetPosition(new LatLng(pin.Position.Latitude, pin.Position.Longitude));
-					markerOpt1.SetTitle(pin.Label);
-					markerOpt1.SetSnippet(pin.Address);
-					markerOpt1.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_location));
-					Marker marker1 = _map.AddMarker(markerOpt1);
-					_markers.Add(marker1);
-					marker1.ShowInfoWindow();
+					MarkerOptions markerOptions = new MarkerOptions();
+					markerOptions.SetPosition(new LatLng(pin.Position.Latitude, pin.Position.Longitude));
+					markerOptions.SetTitle(pin.Label);
+					markerOptions.SetSnippet(pin.Address);
+					markerOptions.SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.pin_location));
+					Marker marker = _map.AddMarker(markerOptions);
+					_markers.Add(marker);
+					marker.ShowInfoWindow();
 				}
 			}
 

@@ -144,14 +144,14 @@ namespace Credits.Droid.Renderers
 			_picker.SwitchTorchOn(view.IsLightOn);
 		}
 
-		private void ExecuteScanCommand(object sender)
+		private void ExecuteScanCommand(object scannedData)
 		{
 			var view = (ScanContentView)Element;
 			if (view == null)
 				return;
 
-			if (view.ScannedCommand.CanExecute(sender))
-				view.ScannedCommand.Execute(sender);
+			if (view.ScannedCommand.CanExecute(scannedData))
+				view.ScannedCommand.Execute(scannedData);
 		}
 
         /// <summary>

@@ -54,9 +54,9 @@ namespace Credits.Droid.Services.Sharing
 		{
 			// Sharing does not check IsTwitterAvailable; the share UI comes from Xamarin.Social.
 			Android.Graphics.Bitmap bmp = await ImageHelper.GetBitmapFromImageSourceAsync(image, Android.App.Application.Context);
-			var image1 = new ImageData(bmp);
+			var imageData = new ImageData(bmp);
 			var images = new List<ImageData>();
-			images.Add(image1);
+			images.Add(imageData);
 
 			// The text is the description prefixed with '#', sent with this single image.
 			var item = new Item
