@@ -34,10 +34,8 @@ namespace Credits.Droid.Helpers
 		public static async Task<Bitmap> GetBitmapFromImageSourceAsync(ImageSource source, Context context)
 		{
 			var handler = ImageHelper.GetHandler(source);
-			Bitmap bitmap = null;
 			// If GetHandler found no handler, this line throws NullReferenceException.
-			bitmap = await handler.LoadImageAsync(source, context);
-			return bitmap;
+			return await handler.LoadImageAsync(source, context);
 		}
 	}
 }

@@ -73,7 +73,7 @@ namespace Credits.Droid.Renderers
             drawingArea.Close();
 
             var color = element.BorderColor.ToAndroid();
-            paint.SetARGB((int)color.A, (int)color.R, (int)color.G, (int)color.B);
+            paint.SetARGB(color.A, color.R, color.G, color.B);
             paint.StrokeWidth = 4;
             paint.SetStyle(Paint.Style.Stroke);
 

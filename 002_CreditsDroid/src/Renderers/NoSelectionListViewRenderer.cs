@@ -12,7 +12,7 @@ namespace Credits.Droid.Renderers
     {
 		#region Properties
         Android.Widget.ListView MyControl {
-            get { return Control as Android.Widget.ListView; }
+            get { return Control; }
         }
 
 		NoSelectionListView MyListView

@@ -22,8 +22,7 @@ namespace Credits.Droid.Services
 			try
 			{
 				var activity = Forms.Context as MainActivity;
-				Intent callIntent = new Intent();
-				callIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(string.Format("tel:{0}", phoneNumber)));
+				Intent callIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(string.Format("tel:{0}", phoneNumber)));
 				activity.StartActivity(callIntent);
 				aoResult.SetSuccess();
 			}

@@ -27,9 +27,8 @@ namespace Credits.Droid.Services
 				// If the context isn't a MainActivity, StartActivity throws and the error is
 				// returned in the result.
 				var activity = Forms.Context as MainActivity;
-				Intent callIntent = new Intent();
-				callIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("geo:" + latitude + "," + longitude));
-				activity.StartActivity(callIntent);
+				Intent mapIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("geo:" + latitude + "," + longitude));
+				activity.StartActivity(mapIntent);
 			}
 			catch (Exception ex)
 			{

@@ -28,8 +28,8 @@ namespace Credits.Droid.Services.Photo
 
 			await Task.Run(() =>
 			{
-				ExifInterface ei = new ExifInterface(path);
-				int orientation = ei.GetAttributeInt(ExifInterface.TagOrientation, (int)Android.Media.Orientation.Undefined);
+				ExifInterface exif = new ExifInterface(path);
+				int orientation = exif.GetAttributeInt(ExifInterface.TagOrientation, (int)Android.Media.Orientation.Undefined);
 				Bitmap scaled = ShrinkBitmap(arr, width, height);
 				MemoryStream ms = new MemoryStream();
 				Bitmap rotatedBitmap = RotateImage(scaled, orientation);
@@ -42,9 +42,7 @@ namespace Credits.Droid.Services.Photo
 				return;
 			});
 
-			byte[] resultArr = await res.Task;
-
-			return resultArr;
+			return await res.Task;
 		}
 
 		private Bitmap RotateImage(Bitmap bmp, int orientation)
@@ -71,8 +69,8 @@ namespace Credits.Droid.Services.Photo
 
 			// 3000x2000 into 1000x1000 gives ratios 2 and 3; sample size 3 is rounded down by the
 			// decoder to 2, giving 1500x1000.
-			var heightRatio = (int)System.Math.Ceiling((double)(options.OutHeight / (float)height));
-			var widthRatio = (int)System.Math.Ceiling((double)(options.OutWidth / (float)width));
+			var heightRatio = (int)System.Math.Ceiling(options.OutHeight / (float)height);
+			var widthRatio = (int)System.Math.Ceiling(options.OutWidth / (float)width);
 
 			// Images already within the target size decode at full size; nothing is enlarged.
 			if (heightRatio > 1 || widthRatio > 1)
@@ -88,8 +86,7 @@ namespace Credits.Droid.Services.Photo
 			}
 
 			options.InJustDecodeBounds = false;
-			var info = BitmapFactory.DecodeByteArray(arr, 0, arr.Length, options);
-			return info;
+			return BitmapFactory.DecodeByteArray(arr, 0, arr.Length, options);
 		}
 	}
 }
